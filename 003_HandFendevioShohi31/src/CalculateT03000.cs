@@ -1,0 +1,65 @@
+using System.Windows.Forms;
+using System;
+using Lambda = Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Shohi31
+{
+    // -------------------------------------------------------
+    // 付表計算指示部
+    // -------------------------------------------------------
+
+    public class CalculateT03000 : Lambda.ICalculate
+    {
+
+        #region ICalculate メンバ
+
+        public string FormName
+        {
+            get { return "T03000"; }
+        }
+
+        /// <summary>
+        /// The checkbox is stored as 5 when it is on and as 0 otherwise, and each date's era text
+        /// becomes an era code.
+        /// </summary>
+        public void Calculate(Lambda.DataManager D, System.EventArgs eventArgs_)
+        {
+            // チェックがONの場合に、5を入れる
+            D["T03000_T_1_1_1"].C = (D["T03000_T_1_1_2"].C != 0) ? 5 : 0;
+
+            //和暦
+            // 異動年月日
+            D["T03000_T_1_1_5"].C = Lambda.Utility.GengoNo(D["T03000_T_1_1_42"].S);
+            // 異動日変更年月日（任意）
+            D["T03000_T_1_1_9"].C = Lambda.Utility.GengoNo(D["T03000_T_1_1_43"].S);
+            // 異動届出年月日
+            D["T03000_T_1_1_13"].C = Lambda.Utility.GengoNo(D["T03000_T_1_1_44"].S);
+            // 異動届出書の提出年月日（変更年月日（任意の届出年月日が分かっているとき記入））
+            D["T03000_T_1_1_17"].C = Lambda.Utility.GengoNo(D["T03000_T_1_1_45"].S);
+
+            // 新設法人の場合
+            // 最初に事業年度开始した年月日
+            D["T03000_T_1_1_23"].C = Lambda.Utility.GengoNo(D["T03000_T_1_1_24"].S);
+
+            // 該当する異動理由
+            switch (D["T03000_T_1_1_34"].S)
+            {
+                // This form numbers only four reasons, so the codes differ from T01000 for the
+                // same text; for example, 相続 is 1 here and 3 there. Any other text gives 0.
+                case "相続":
+                    D["T03000_T_1_1_35"].C = 1; break;
+                case "合併":
+                    D["T03000_T_1_1_35"].C = 2; break;
+                case "分割等":
+                    D["T03000_T_1_1_35"].C = 3; break;
+                case "その他":
+                    D["T03000_T_1_1_35"].C = 4; break;
+                default:
+                    D["T03000_T_1_1_35"].C = 0; break;
+            }
+        }
+
+        #endregion
+
+    }
+}
