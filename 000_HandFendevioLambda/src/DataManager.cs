@@ -84,7 +84,7 @@ namespace Hand.Fendevio.Lambda
     /// <summary>
     /// The data of one return: every field by its name, created on first use, and the detail-row tables in T.
     /// </summary>
-    public class DataManager : Component
+    public partial class DataManager : Component
     {
         private readonly Dictionary<string, DataItem> items = new Dictionary<string, DataItem>();
         private bool calculating;
