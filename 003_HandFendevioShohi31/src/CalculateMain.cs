@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Shohi31
@@ -19,17 +20,18 @@ namespace Hand.Fendevio.Shohi31
         }
 
         /// <summary>
-        /// Gives the data set its detail-row tables and its calculations, so that a changed field recalculates
+        /// Gives the data set its detail-row tables (DB) and its calculations, so that a changed field recalculates
         /// (DataManager.AllCalculate). The basic information is KYOTEI for an interim return by the prior
         /// period's actual, K01000 for every other kind.
         /// </summary>
         public static void Attach(DataManager dm)
         {
-            var schema = new DataSet();
-            schema.ReadXmlSchema(typeof(CalculateMain).Assembly.GetManifestResourceStream("Hand.Fendevio.Shohi31.Tables.xsd"));
-            foreach (DataTable table in schema.Tables)
+            var schema = new DB();
+            foreach (DataTable table in new List<DataTable>(schema.Tables.Cast<DataTable>()))
             {
-                if (!dm.T.Tables.Contains(table.TableName)) dm.T.Tables.Add(table.Clone());
+                if (dm.T.Tables.Contains(table.TableName)) continue;
+                schema.Tables.Remove(table);
+                dm.T.Tables.Add(table);
             }
             ICalculate kihon = UtilityShohi.GetShinkokuKubun(dm) == ShinkokuKubunCD.Yotei ? (ICalculate)new CalculateKYOTEI() : new CalculateK01000();
             dm.Calculations = new List<ICalculate>
