@@ -1,0 +1,13 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Shohi31
+{
+    /// <summary>Its detail rows are those of table M003821.</summary>
+    public class Table_M00382 : FormMDIBase
+    {
+        public Table_M00382(DataManager dataManager_)
+            : base(dataManager_, ScreenLayout.Create("M00382"))
+        {
+        }
+    }
+}

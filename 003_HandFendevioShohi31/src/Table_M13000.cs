@@ -1,0 +1,12 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Shohi31
+{
+    public class Table_M13000 : FormMDIBase
+    {
+        public Table_M13000(DataManager dataManager_)
+            : base(dataManager_, ScreenLayout.Create("M13000"))
+        {
+        }
+    }
+}

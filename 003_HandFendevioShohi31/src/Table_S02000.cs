@@ -1,0 +1,12 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Shohi31
+{
+    public class Table_S02000 : FormMDIBase
+    {
+        public Table_S02000(DataManager dataManager_)
+            : base(dataManager_, ScreenLayout.Create("S02000"))
+        {
+        }
+    }
+}

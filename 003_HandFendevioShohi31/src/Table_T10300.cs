@@ -1,0 +1,12 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Shohi31
+{
+    public class Table_T10300 : FormMDIBase
+    {
+        public Table_T10300(DataManager dataManager_)
+            : base(dataManager_, ScreenLayout.Create("T10300"))
+        {
+        }
+    }
+}

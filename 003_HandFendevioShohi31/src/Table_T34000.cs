@@ -1,0 +1,12 @@
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Shohi31
+{
+    public class Table_T34000 : FormMDIBase
+    {
+        public Table_T34000(DataManager dataManager_)
+            : base(dataManager_, ScreenLayout.Create("T34000"))
+        {
+        }
+    }
+}
