@@ -273,6 +273,46 @@ namespace Shohi31.Tests
             }
         }
 
+        /// <summary>A screen whose field K01000_T_1_1_27 is shown by radio buttons and K01000_T_1_1_39 by a check box, as Table_K01000 binds them.</summary>
+        private class ChoiceScreen : FormMDIBase
+        {
+            public readonly laRadioGroup Group = new laRadioGroup { Name = "laRadioGroup1", IsDBFirstSetting = true };
+            public readonly laCheckBox Check = new laCheckBox { Name = "laCheckBox1" };
+
+            public ChoiceScreen(DataManager dm)
+            {
+                foreach (string text in new[] { "有", "無" })
+                {
+                    var button = new laRadioButton { Text = text };
+                    Group.Controls.Add(button);
+                    Group.RadioButton.Add(button);
+                }
+                Controls.Add(Group);
+                Controls.Add(Check);
+                var row = new Row();
+                row.Cells.Add(new Cell { FieldName = "K01000_T_1_1_27", ControlName = "laRadioGroup1", Items = new[] { "1", "0" } });
+                row.Cells.Add(new Cell { FieldName = "K01000_T_1_1_39", ControlName = "laCheckBox1" });
+                Controls.Add(row);
+                D = dm;
+            }
+        }
+
+        [Fact]
+        public void ChoiceControlsNamedByTheCellWriteTheField()
+        {
+            DataManager dm = Data(d => d["K01000_T_1_1_27"].S = "0");
+            using (ChoiceScreen screen = Open(new ChoiceScreen(dm)))
+            {
+                Assert.True(screen.Group.RadioButton[1].Checked);
+
+                screen.Group.RadioButton[0].Checked = true;
+                screen.Check.Checked = true;
+
+                Assert.Equal("1", dm["K01000_T_1_1_27"].S);
+                Assert.Equal("1", dm["K01000_T_1_1_39"].S);
+            }
+        }
+
         [Fact]
         public void MemoIsKeptInTheDataSet()
         {

@@ -43,7 +43,7 @@ namespace Hand.Fendevio.Lambda.Controls
             string text = row.DisplayText(Cell, CurrentRecordNum);
             TextAlign = row.TextAlign(Cell, text);
             shown = text;
-            Text = text;
+            if (Text != text) Text = text;
         }
 
         /// <summary>Writes what was typed, if anything.</summary>
@@ -58,6 +58,7 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnEnter(System.EventArgs e)
         {
             base.OnEnter(e);
+            SelectAll();
             if (Cell != null && Cell.Row != null) Cell.Row.Enter(this);
         }
 
@@ -71,6 +72,7 @@ namespace Hand.Fendevio.Lambda.Controls
         {
             base.OnLeave(e);
             Commit();
+            SelectionLength = 0;
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
