@@ -11,7 +11,6 @@ namespace Hand.Fendevio.Lambda
         public Table_MEMO(DataManager dm)
             : base(dm, MemoRow())
         {
-            ClientSize = new Size(Row.Width + 4, Row.Height + 4);
         }
 
         private static Row MemoRow()

@@ -84,12 +84,9 @@ namespace Hand.Fendevio.Shohi31
 
         public partial class H060001Row : DataRow
         {
-            private readonly H060001DataTable tableH060001;
-
             internal H060001Row(DataRowBuilder rb)
                 : base(rb)
             {
-                tableH060001 = (H060001DataTable)Table;
             }
         }
 
