@@ -16,6 +16,7 @@ namespace Hand.Fendevio.SchemaCheck
         private readonly Label countsLabel = new Label();
         private readonly Label noteLabel = new Label();
 
+        /// <summary>The check c already holds the map s and the data set dm; the dialog runs c.</summary>
         public FormSchemaCheck(SchemaClass s, DataManager dm, SchemaIkkatsuCheck c)
         {
             check = c;
