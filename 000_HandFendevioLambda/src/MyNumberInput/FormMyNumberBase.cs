@@ -155,7 +155,7 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
             }
             CipherDataManager cipherD = D.CipherD;
             if (D["X_DataID"].S == "") D["X_DataID"].S = CipherUtility.UuidCreate();
-            string path = cipherD.FilePath != "" ? cipherD.FilePath : cipherD.GetFilePath(D["X_DataID"].S);
+            string path = cipherD.GetFilePath(D["X_DataID"].S);
             if (cipherD.GetPassword() == "")
             {
                 using (var dialog = new DialogPasswordInput(cipherD, path, ConfigManager.GetInstance().Setting.IsTooltipShow))
