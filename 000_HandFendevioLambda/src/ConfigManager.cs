@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -18,6 +19,12 @@ namespace Hand.Fendevio.Lambda
 
         /// <summary>The colour of calculated cells.</summary>
         public LaColorIndex ColorIndex { get; set; } = LaColorIndex.Blue;
+
+        /// <summary>The folder data sets were last backed up to or restored from.</summary>
+        public string BackupDirectory { get; set; }
+
+        /// <summary>The data sets last opened or saved, newest first.</summary>
+        public List<string> RecentFiles { get; set; } = new List<string>();
     }
 
     public class ConfigManager
