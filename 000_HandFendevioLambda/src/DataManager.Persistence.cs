@@ -417,20 +417,9 @@ namespace Hand.Fendevio.Lambda
         /// <summary>The program's ConvertMain.Open(DataManager), in the program's assembly (one that uses this framework).</summary>
         private static MethodInfo FindOpenConvert()
         {
-            string framework = typeof(DataManager).Assembly.GetName().Name;
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (Assembly assembly in ProgramInfo.ProgramAssemblies())
             {
-                if (assembly.IsDynamic || !assembly.GetReferencedAssemblies().Any(a => a.Name == framework)) continue;
-                Type[] types;
-                try
-                {
-                    types = assembly.GetTypes();
-                }
-                catch (ReflectionTypeLoadException e)
-                {
-                    types = e.Types.Where(t => t != null).ToArray();
-                }
-                foreach (Type type in types.Where(t => t.Name == "ConvertMain"))
+                foreach (Type type in ProgramInfo.Types(assembly).Where(t => t.Name == "ConvertMain"))
                 {
                     MethodInfo open = type.GetMethod("Open", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(DataManager) }, null);
                     if (open != null) return open;

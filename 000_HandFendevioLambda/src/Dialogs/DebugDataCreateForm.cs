@@ -98,8 +98,7 @@ namespace Hand.Fendevio.Lambda
         private static List<string[]> ReadInventory()
         {
             var lines = new List<string[]>();
-            string framework = typeof(DataManager).Assembly.GetName().Name;
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == framework)))
+            foreach (Assembly assembly in ProgramInfo.ProgramAssemblies())
             {
                 string name = assembly.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith(".Fields.tsv", StringComparison.Ordinal));
                 if (name == null) continue;

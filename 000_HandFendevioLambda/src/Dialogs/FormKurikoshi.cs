@@ -82,6 +82,7 @@ namespace Hand.Fendevio.Lambda
                 }
                 progress.Finish();
             }
+            DataList.CheckAll(false);
             DataList.Reload();
             string text = (CreatedFiles.Count - before) + "件の" + Product + "を作成しました。";
             if (skipped > 0) text += "\r\n" + skipped + "件は中止しました。";

@@ -49,6 +49,8 @@ namespace Hand.Fendevio.Lambda
         {
             CheckedFiles.Clear();
             CheckedFiles.AddRange(files);
+            DataList.SetChecked(DataList.CheckedInfos.Select(i => i.FilePath).ToList(), false);
+            DataList.SetChecked(CheckedFiles, true);
         }
 
         protected override void OnLoad(EventArgs e)

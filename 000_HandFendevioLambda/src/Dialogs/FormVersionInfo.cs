@@ -1,48 +1,9 @@
 using System;
 using System.Drawing;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Hand.Fendevio.Lambda
 {
-    /// <summary>The constants of the program's Program class (PRODUCTNAME, VERSION, HELP_FILENAME, ...).</summary>
-    public static class ProgramInfo
-    {
-        private static Type program;
-
-        /// <summary>The value of the constant or static field, or null when the program has none.</summary>
-        public static string Get(string name)
-        {
-            Type type = ProgramType();
-            FieldInfo field = type == null ? null : type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
-            return field == null ? null : Convert.ToString(field.GetValue(null));
-        }
-
-        /// <summary>The assembly of the program: the entry assembly, or, when it is not one, the loaded one using this framework.</summary>
-        public static Assembly ProgramAssembly()
-        {
-            Type type = ProgramType();
-            return type != null ? type.Assembly : Assembly.GetEntryAssembly();
-        }
-
-        private static Type ProgramType()
-        {
-            if (program != null) return program;
-            string framework = typeof(ProgramInfo).Assembly.GetName().Name;
-            Assembly entry = Assembly.GetEntryAssembly();
-            var candidates = AppDomain.CurrentDomain.GetAssemblies()
-                .Where(a => !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == framework))
-                .OrderBy(a => a == entry ? 0 : 1);
-            foreach (Assembly assembly in candidates)
-            {
-                Type found = assembly.GetTypes().FirstOrDefault(t => t.Name == "Program" && t.GetField("VERSION", BindingFlags.Public | BindingFlags.Static) != null);
-                if (found != null) return program = found;
-            }
-            return null;
-        }
-    }
-
     /// <summary>The version information (バージョン情報): the program, its edition and the libraries' versions.</summary>
     public class FormVersionInfo : Form
     {

@@ -37,6 +37,7 @@ namespace Hand.Fendevio.Lambda
         private string directory;
         private string searchText = "";
         private List<DataSetInfo> infos = new List<DataSetInfo>();
+        private readonly Dictionary<string, string[]> columnValues = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
 
         public UCDataList()
         {
@@ -155,6 +156,16 @@ namespace Hand.Fendevio.Lambda
                 infos = RecentFiles().Select(DataSetInfo.Read).Where(i => i != null).ToList();
             }
             checkedFiles.IntersectWith(infos.Select(i => i.FilePath));
+            columnValues.Clear();
+            if (Columns.Count > 0)
+            {
+                foreach (DataSetInfo info in infos)
+                {
+                    var dm = new DataManager();
+                    dm.Load(info.FilePath);
+                    columnValues[info.FilePath] = Columns.Select(c => dm[c.Field].S).ToArray();
+                }
+            }
             Fill();
         }
 
@@ -235,14 +246,10 @@ namespace Hand.Fendevio.Lambda
                     item.SubItems.Add(info.Status);
                     item.SubItems.Add(info.Memo.Replace("\r\n", " ").Replace("\n", " "));
                     item.SubItems.Add(info.Saved == DateTime.MinValue ? "" : info.Saved.ToString("yyyy/MM/dd HH:mm", CultureInfo.InvariantCulture));
-                    if (Columns.Count > 0)
+                    string[] values;
+                    if (columnValues.TryGetValue(info.FilePath, out values))
                     {
-                        var dm = new DataManager();
-                        dm.Load(info.FilePath);
-                        foreach (DataListColumn column in Columns)
-                        {
-                            item.SubItems.Add(dm[column.Field].S);
-                        }
+                        item.SubItems.AddRange(values);
                     }
                     item.SubItems.Add(Path.GetFileName(info.FilePath));
                     list.Items.Add(item);
