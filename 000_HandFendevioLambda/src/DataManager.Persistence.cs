@@ -51,6 +51,7 @@ namespace Hand.Fendevio.Lambda
 
         private readonly DataSet oldT = new DataSet("OldT");
         private DataSetInfo info = new DataSetInfo();
+        private bool fileCompressed;
 
         /// <summary>The program's edition (its year, e.g. 2019), written into every file it saves.</summary>
         public int Edition { get; set; }
@@ -231,6 +232,7 @@ namespace Hand.Fendevio.Lambda
                 using (Stream stream = OpenDataFile(path))
                 using (XmlReader reader = XmlReader.Create(stream))
                 {
+                    fileCompressed = stream is GZipStream;
                     reader.MoveToContent();
                     reader.ReadStartElement("LambdaData");
                     while (reader.NodeType != XmlNodeType.EndElement && !reader.EOF)
@@ -279,7 +281,6 @@ namespace Hand.Fendevio.Lambda
                     T.Tables.Clear();
                     MoveTables(tables, T);
                 }
-                IsCompress = IsCompressed(path);
                 FilePath = path;
                 FileEdition = info.Edition;
                 FileVersion = info.Version;
@@ -337,6 +338,21 @@ namespace Hand.Fendevio.Lambda
             info.FilePath = path;
         }
 
+        /// <summary>Writes the loaded file back in its own form (compressed or not), with the header as it stands in Info.</summary>
+        internal void Rewrite()
+        {
+            bool compress = IsCompress;
+            IsCompress = fileCompressed;
+            try
+            {
+                Write(FilePath);
+            }
+            finally
+            {
+                IsCompress = compress;
+            }
+        }
+
         internal static Stream OpenDataFile(string path)
         {
             Stream file = File.OpenRead(path);
@@ -344,14 +360,6 @@ namespace Hand.Fendevio.Lambda
             int second = file.ReadByte();
             file.Position = 0;
             return first == 0x1f && second == 0x8b ? new GZipStream(file, CompressionMode.Decompress) : file;
-        }
-
-        private static bool IsCompressed(string path)
-        {
-            using (Stream stream = OpenDataFile(path))
-            {
-                return stream is GZipStream;
-            }
         }
 
         private void ReadFields(XmlReader reader)
@@ -521,7 +529,7 @@ namespace Hand.Fendevio.Lambda
             dm.Info.Title = Title;
             dm.Info.Status = Status;
             dm.Info.Memo = Memo;
-            dm.Write(FilePath);
+            dm.Rewrite();
         }
 
         internal static DataSetInfo FromHeader(XmlReader reader, string path)

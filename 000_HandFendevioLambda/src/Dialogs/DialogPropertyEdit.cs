@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Hand.Fendevio.Lambda
@@ -58,7 +59,11 @@ namespace Hand.Fendevio.Lambda
 
         private void Fill()
         {
-            table.Controls.Clear();
+            foreach (Control control in table.Controls.Cast<Control>().ToList())
+            {
+                table.Controls.Remove(control);
+                if (control != title && control != status && control != memo) control.Dispose();
+            }
             if (info == null) return;
             AddRow("No.", Fixed(info.Number));
             AddRow("名称", title);

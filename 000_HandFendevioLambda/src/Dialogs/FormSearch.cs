@@ -84,7 +84,7 @@ namespace Hand.Fendevio.Lambda
                     {
                         dm[column.Field].S = Source[column.Field].S;
                     }
-                    dm.Write(file);
+                    dm.Rewrite();
                     Written++;
                 }
                 DialogMessages.Info(Text, Written + "件のデータを変更しました。");
