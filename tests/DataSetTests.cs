@@ -358,5 +358,37 @@ namespace Shohi31.Tests
             Assert.Equal("03", dm["X_ZEIRISHITELtel1"].S);
             Assert.Equal("山田商事", dm["X_NOZEISHANM"].S);
         }
+
+        [Fact]
+        public void OptionsAreSavedToTheSettingsFile()
+        {
+            string folder = NewFolder();
+            using (var f = new FormOptionSetting())
+            {
+                f.Show();
+                ((ComboBox)f.Controls.Find("color", true).Single()).SelectedIndex = 1;
+                ((TextBox)f.Controls.Find("dataDirectory", true).Single()).Text = folder;
+                Click(f, "buttonOK");
+            }
+            Assert.Equal(Hand.Fendevio.Lambda.Controls.LaColorIndex.Green, ConfigManager.GetInstance().Setting.ColorIndex);
+            Assert.Equal(folder, DataFolder);
+            Assert.Contains("<ColorIndex>Green</ColorIndex>", File.ReadAllText(ConfigManager.FilePath));
+        }
+
+        [Fact]
+        public void DebugDataFillsTheInputFieldsOfTheChosenForms()
+        {
+            DataManager dm = Program();
+            CalculateMain.Attach(dm);
+            using (var f = new DebugDataCreateForm(dm))
+            {
+                Assert.Equal(5, f.Fill(new[] { "M11000" }));
+            }
+            // The inputs count up from 1000 in the inventory's order: T_1_1_3 1000, T_2_1_10 1001, _11 1002,
+            // _13 1003, _14 1004; the recalculation gives (1001 - 1002) + (1003 - 1004) + 1000.
+            Assert.Equal("1000", dm["M11000_T_1_1_3"].S);
+            Assert.Equal("1004", dm["M11000_T_2_1_14"].S);
+            Assert.Equal(998M, dm["M11000_T_1_1_4"].C);
+        }
     }
 }
