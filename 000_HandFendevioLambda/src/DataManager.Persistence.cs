@@ -227,7 +227,7 @@ namespace Hand.Fendevio.Lambda
             InvokeEvent = false;
             try
             {
-                ClearData();
+                ClearFields();
                 var tables = new DataSet();
                 using (Stream stream = OpenDataFile(path))
                 using (XmlReader reader = XmlReader.Create(stream))
@@ -395,9 +395,15 @@ namespace Hand.Fendevio.Lambda
 
         private void ClearData()
         {
-            items.Clear();
+            ClearFields();
             T.Relations.Clear();
             T.Tables.Clear();
+        }
+
+        /// <summary>Clears the fields, OldT and the file's properties; T stays.</summary>
+        private void ClearFields()
+        {
+            items.Clear();
             oldT.Relations.Clear();
             oldT.Tables.Clear();
             info = new DataSetInfo();
