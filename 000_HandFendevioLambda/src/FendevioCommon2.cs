@@ -43,7 +43,7 @@ namespace Hand.Fendevio.FendevioCommon2
         {
         }
 
-        public LambdaException(string message, Exception inner) : base(message, inner)
+        public LambdaException(string message, Exception inner) : base(string.IsNullOrEmpty(message) && inner != null ? inner.Message : message, inner)
         {
         }
 

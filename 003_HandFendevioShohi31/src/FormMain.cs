@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
-using Hand.Fendevio.FendevioShared;
 using Hand.Fendevio.Shohi31.Properties;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.MyNumberAPIBase;
