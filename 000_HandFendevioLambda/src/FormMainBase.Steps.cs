@@ -288,6 +288,13 @@ namespace Hand.Fendevio.Lambda
             return false;
         }
 
+        /// <summary>Before a preview or print: a form that prints individual numbers asks the user to go on.</summary>
+        public bool MessageShowCautionPrintPreview(string id, string documentName, int index, bool isPreview, bool isCaution)
+        {
+            if (!isCaution || !MessageShowCautionJyoken(id, documentName, isPreview)) return true;
+            return DialogMessages.Confirm(isPreview ? "印刷プレビュー" : "印刷", "この帳票には個人番号が印刷されます。\r\n取扱いに注意してください。続行しますか？");
+        }
+
         /// <summary>Signs in to the My Number cloud service; the numbers of the data set are then kept there.</summary>
         protected void SignInCloud()
         {

@@ -64,13 +64,13 @@ namespace Hand.Fendevio.Lambda
             new[] { "届出書" },
             new[] { "電子申告" },
             new[] { "マイナンバー" },
-            new[] { "印刷", "印刷プレビュー", "印刷", "白紙印刷", "OCR印刷", "印字設定", "ページ設定" },
+            new[] { "印刷", "印刷プレビュー", "白紙印刷", "OCR印刷", "印字設定", "ページ設定" },
             new[] { "ツール", "入力チェック", "設定", "RowDataMonitor", "ＤＢデータ作成" },
             new[] { "ウィンドウ", "アクティブなウィンドウを閉じる", "タブ表示" },
             new[] { "ヘルプ", "目次", "バージョン情報", "SystemInfo" },
         };
 
-        private static readonly string[] ToolBar = { "新規作成", "開く", "上書き保存", "-", "印刷プレビュー", "印刷", "-", "上書き属性の切り替え", "-", "戻る", "次へ", "-", "入力チェック" };
+        private static readonly string[] ToolBar = { "新規作成", "開く", "上書き保存", "-", "印刷プレビュー", "-", "上書き属性の切り替え", "-", "戻る", "次へ", "-", "入力チェック" };
 
         private static readonly Dictionary<string, string> Captions = new Dictionary<string, string>
         {
@@ -353,7 +353,7 @@ namespace Hand.Fendevio.Lambda
         {
             bool alive = _dataManager != null && _dataManager.IsDataAlive;
             FormMDIBase mdi = ActiveMdiChild as FormMDIBase;
-            foreach (string key in new[] { "上書き保存", "印刷", "白紙印刷", "入力チェック", "データ繰越B", "修正申告データ作成", "予定申告データ作成B", "税理士基本情報一括変更" })
+            foreach (string key in new[] { "上書き保存", "白紙印刷", "入力チェック", "データ繰越B", "修正申告データ作成", "予定申告データ作成B", "税理士基本情報一括変更" })
             {
                 MenuEnableSetSub(key, alive);
             }
