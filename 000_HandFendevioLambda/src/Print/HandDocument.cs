@@ -11,6 +11,7 @@ namespace Hand.Fendevio.Lambda.Print
     /// <summary>A document of draw classes: the pages of each, one after the other.</summary>
     public class HandDocument : PrintDocument
     {
+        private const float PrintDpi = 300f;
         private int printedPages;
 
         public List<DrawClass> DrawClassList { get; } = new List<DrawClass>();
@@ -51,17 +52,22 @@ namespace Hand.Fendevio.Lambda.Print
             var pages = new Bitmap[PageCount];
             for (int i = 0; i < pages.Length; i++)
             {
-                var page = new Bitmap((int)(PrintLayout.PaperWidth / 25.4f * dpi), (int)(PrintLayout.PaperHeight / 25.4f * dpi));
-                page.SetResolution(dpi, dpi);
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    g.Clear(Color.White);
-                    g.TextRenderingHint = TextRenderingHint.AntiAlias;
-                    DrawPage(g, i);
-                }
-                pages[i] = page;
+                pages[i] = RenderPage(i, dpi);
             }
             return pages;
+        }
+
+        private Bitmap RenderPage(int pageIndex, float dpi)
+        {
+            var page = new Bitmap((int)(PrintLayout.PaperWidth / 25.4f * dpi), (int)(PrintLayout.PaperHeight / 25.4f * dpi));
+            page.SetResolution(dpi, dpi);
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                g.TextRenderingHint = TextRenderingHint.AntiAlias;
+                DrawPage(g, pageIndex);
+            }
+            return page;
         }
 
         protected override void OnBeginPrint(PrintEventArgs e)
@@ -75,13 +81,19 @@ namespace Hand.Fendevio.Lambda.Print
             base.OnBeginPrint(e);
         }
 
+        /// <summary>
+        /// Prints the next page as an image of 300 dpi laid over the paper: Mono's printer graphics lose text that is
+        /// scaled or laid out in a box, images they draw in place.
+        /// </summary>
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            Graphics g = e.Graphics;
-            g.PageUnit = GraphicsUnit.Pixel;
-            g.TranslateTransform((PrintOffset.X / 25.4f - e.PageSettings.HardMarginX / 100f) * g.DpiX, (PrintOffset.Y / 25.4f - e.PageSettings.HardMarginY / 100f) * g.DpiY);
-            DrawPage(g, printedPages++);
+            using (Bitmap page = RenderPage(printedPages++, PrintDpi))
+            {
+                Graphics g = e.Graphics;
+                g.PageUnit = GraphicsUnit.Display;
+                g.DrawImage(page, new RectangleF(PrintOffset.X / 0.254f - e.PageSettings.HardMarginX, PrintOffset.Y / 0.254f - e.PageSettings.HardMarginY, PrintLayout.PaperWidth / 0.254f, PrintLayout.PaperHeight / 0.254f));
+            }
             e.HasMorePages = printedPages < PageCount;
         }
     }
