@@ -70,10 +70,10 @@ namespace Shohi31.Tests
         private static CipherDataManager NumberStore()
         {
             var cipher = new CipherDataManager();
-            DataTable numbers = cipher.T.Tables.Add("NUMBER1");
-            numbers.Columns.Add("mynumber_id");
-            numbers.Columns.Add("mynumber");
-            numbers.Rows.Add("K1", "123456789012");
+            DataRow number = cipher.T.Tables["NUMBER1"].NewRow();
+            number["mynumber_id"] = "K1";
+            number["mynumber"] = "123456789012";
+            cipher.T.Tables["NUMBER1"].Rows.Add(number);
             return cipher;
         }
 
@@ -171,6 +171,7 @@ namespace Shohi31.Tests
             DataManager noStore = Individual(0);
             DataManager noTable = Individual(0);
             noTable.CipherD = new CipherDataManager();
+            noTable.CipherD.T.Tables.Remove("NUMBER1");
 
             foreach (DataManager dm in new[] { noStore, noTable })
             {
