@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Controls;
+using Hand.Fendevio.SchemaCheck;
+using Hand.Fendevio.Shohi31;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Shohi31.Tests
+{
+    /// <summary>The jobs from the start: the main window, its keys, its tree and the screens it opens.</summary>
+    public class FormMainTests : IDisposable
+    {
+        private readonly FormMain main;
+
+        static FormMainTests()
+        {
+            if (Environment.GetEnvironmentVariable("FENDEVIO_HOME") == null)
+            {
+                Environment.SetEnvironmentVariable("FENDEVIO_HOME", Path.Combine(Path.GetTempPath(), "Shohi31Tests", Guid.NewGuid().ToString("N")));
+            }
+        }
+
+        public FormMainTests()
+        {
+            ConfigManager.GetInstance().Setting.DataDirectory = Path.Combine(Path.GetTempPath(), "Shohi31Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(ConfigManager.GetInstance().Setting.DataDirectory);
+            main = new FormMain();
+            main.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            D.Modified = false;
+            main.Close();
+            main.Dispose();
+        }
+
+        private DataManager D
+        {
+            get { return (DataManager)typeof(FormMainBase).GetField("_dataManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main); }
+        }
+
+        private TreeView Tree
+        {
+            get { return main.Controls.Find("TreeTyohyo", true).OfType<TreeView>().Single(); }
+        }
+
+        private void Click(string key)
+        {
+            var toolbars = (UltraToolbarsManager)typeof(FormMainBase).GetProperty("Toolbars", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            toolbars.PerformToolClick(toolbars.Tools[key]);
+            Application.DoEvents();
+        }
+
+        private IEnumerable<string> Forms(string kubun)
+        {
+            return Tree.Nodes[kubun].Nodes.Cast<TreeNode>().Select(n => n.Name);
+        }
+
+        /// <summary>Answers the next windows, in order: a message by its button ID, or a form by a step of its own.</summary>
+        private static void Answer(params Func<Form, bool>[] steps)
+        {
+            var queue = new Queue<Func<Form, bool>>(steps);
+            var done = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !done.Contains(f)).ToList())
+                {
+                    if (queue.Count > 0 && queue.Peek()(form))
+                    {
+                        done.Add(form);
+                        queue.Dequeue();
+                    }
+                }
+                if (queue.Count == 0) timer.Dispose();
+            };
+            timer.Start();
+        }
+
+        private static Func<Form, bool> Press(string button)
+        {
+            return form =>
+            {
+                Button found = form.Controls.Find(button, true).OfType<Button>().FirstOrDefault();
+                if (found == null) return false;
+                found.PerformClick();
+                return true;
+            };
+        }
+
+        [Fact]
+        public void StartShowsTheMainWindowWithEmptyMenus()
+        {
+            Assert.Equal(Hand.Fendevio.Shohi31.Program.PRODUCTNAME, main.Text);
+            Assert.True(main.IsMdiContainer);
+            Assert.Equal(new[] { "KIHON", "SINKOKU", "TODOKE", "DENSHI", "MYNUM" }, Tree.Nodes.Cast<TreeNode>().Select(n => n.Name));
+            Assert.Empty(Forms("SINKOKU"));
+            Assert.False(D.IsDataAlive);
+        }
+
+        [Fact]
+        public void NewDataTakesItsDefaultsAndOpensTheBasicInformation()
+        {
+            Click("新規作成");
+
+            Assert.True(D.IsDataAlive);
+            Assert.Equal("0", D["K01000_T_1_1_14"].S);
+            Assert.Equal("消　費　税", D["KZTMP1_T_1_1_29"].S);
+            Assert.Equal("1", D["T24000_T_1_1_71"].S);
+            Assert.Equal(1, D["X_SHINKOKUKBNkubunCD"].I);
+            Assert.Equal("K01000_KIHON", main.ActiveMdiChild.Name);
+            // K01000_T_4_1_4 = 1 (the 2019 rules) and general taxation: the new return and its schedules.
+            Assert.Contains("S31000_SINKOKU", Forms("SINKOKU"));
+            Assert.Contains("H01100_SINKOKU", Forms("SINKOKU"));
+            Assert.DoesNotContain("S01000_SINKOKU", Forms("SINKOKU"));
+            Assert.DoesNotContain("H04100_SINKOKU", Forms("SINKOKU"));
+        }
+
+        [Fact]
+        public void SavedDataOpensAgainThroughTheMainWindow()
+        {
+            Click("新規作成");
+            D["K01000_T_1_1_9"].S = "山田商事";
+            Click("上書き保存");
+            string path = D.FilePath;
+            Assert.True(File.Exists(path));
+            Assert.False(D.Modified);
+
+            Answer(form =>
+            {
+                var open = form as FormOpen;
+                if (open == null) return false;
+                open.DataList.Select(path);
+                return Press("buttonOpen")(form);
+            });
+            Click("開く");
+
+            Assert.Equal("山田商事", D["K01000_T_1_1_9"].S);
+            Assert.Equal("山田商事", D["X_NOZEISHANM"].S);
+            Assert.Equal("K01000_KIHON", main.ActiveMdiChild.Name);
+        }
+
+        [Fact]
+        public void TreeNodeOpensItsScreenOnce()
+        {
+            Click("新規作成");
+            main.TyouhyouShow("H01100_SINKOKU", "付表1-1");
+            Form screen = main.ActiveMdiChild;
+            Assert.IsType<Table_H01100>(screen);
+            Assert.Equal("H01100_SINKOKU", screen.Name);
+
+            main.TyouhyouShow("K01000_KIHON", "基本情報");
+            main.TyouhyouShow("H01100_SINKOKU", "付表1-1");
+            Assert.Same(screen, main.ActiveMdiChild);
+            Assert.Equal(2, main.MdiChildren.Length);
+        }
+
+        [Fact]
+        public void BasicInformationClosesScreensThatNoLongerApplyAndReloadsTheMenu()
+        {
+            Click("新規作成");
+            main.TyouhyouShow("H01100_SINKOKU", "付表1-1");
+            var kihon = (FormMDIBase)main.MdiChildren.Single(f => f.Name == "K01000_KIHON");
+            kihon.Activate();
+
+            // The 2019-rules switch goes off: the new schedules close, the old return replaces the new one.
+            D["K01000_T_4_1_4"].S = "0";
+            kihon.FormMDIBase_CalculatedCell("K01000_T_4_1_4");
+            main.LoadMenuEx(FormMainBase.TypeKubun.SINKOKU);
+
+            Assert.DoesNotContain(main.MdiChildren, f => f.Name == "H01100_SINKOKU");
+            Assert.Contains("S01000_SINKOKU", Forms("SINKOKU"));
+            Assert.DoesNotContain("S31000_SINKOKU", Forms("SINKOKU"));
+        }
+
+        [Fact]
+        public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
+        {
+            Click("新規作成");
+            D["X_DataID"].SS = "DATA1";
+            main.TyouhyouShow("H06000_TODOKE", "付表6");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            DataTable heirs = D.T.Tables["H060001"];
+            heirs.Rows[0]["C3"] = "山田花子";
+
+            // A key is given to the named heir, and the number kept for it in the encrypted file.
+            typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false, false });
+            string key = (string)heirs.Rows[0]["C37"];
+            Assert.NotEqual("", key);
+            D.CipherD.SetPassword("password1");
+            DataRow number = D.CipherD.T.Tables["NUMBER1"].NewRow();
+            number["data_id"] = "DATA1";
+            number["mynumber_id"] = key;
+            number["name"] = "山田花子";
+            number["mynumber"] = "123456789018";
+            D.CipherD.T.Tables["NUMBER1"].Rows.Add(number);
+            D.CipherD.Save(D.CipherD.GetFilePath("DATA1"));
+
+            screen.MoveFieldNo("H06000_D_1_C3", 0);
+            Answer(Press("SHOHIOK"));
+            Click("行の中間挿入");
+            Assert.Equal(1, heirs.Select("").Length);
+
+            heirs.Rows[0]["C37"] = "";
+            Click("行の中間挿入");
+            Assert.Equal(2, heirs.Select("").Length);
+        }
+
+        [Fact]
+        public void InputCheckListsAMissingRequiredFieldAndJumpsToIt()
+        {
+            Click("新規作成");
+            UCSchemaError list = main.Controls.Find("ucSchemaError1", true).OfType<UCSchemaError>().Single();
+            var errors = new List<SchemaErrorClass>();
+            list.IkkatsuCheck.AfterExecute += (reCalc, found) => errors.AddRange(found);
+
+            Answer(Press("MOK"));
+            Click("入力チェック");
+
+            SchemaErrorClass name = errors.Single(e => e.FieldNo == "K01000_T_1_1_9");
+            Assert.Equal("K01000", name.ID);
+            Assert.False(((Form)main).Controls.Find("panel2", true).Single().Parent == null);
+
+            D["K01000_T_1_1_9"].S = "山田商事";
+            errors.Clear();
+            Answer(Press("MOK"));
+            Click("入力チェック");
+            Assert.DoesNotContain(errors, e => e.FieldNo == "K01000_T_1_1_9");
+        }
+
+        [Fact]
+        public void MyNumberKeysFollowTheNamesAndClearWhenNothingWasStored()
+        {
+            Click("新規作成");
+            MethodInfo setKey = typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            D["K01000_T_1_1_12"].S = "山田太郎";
+
+            setKey.Invoke(main, new object[] { false, false });
+            Assert.NotEqual("", D["K01000_T_1_1_43"].S);
+
+            // A key made since the last set pass, with no number stored under it, is taken back.
+            setKey.Invoke(main, new object[] { true, false });
+            Assert.Equal("", D["K01000_T_1_1_43"].S);
+
+            // A key kept over a set pass stays.
+            setKey.Invoke(main, new object[] { false, false });
+            string key = D["K01000_T_1_1_43"].S;
+            setKey.Invoke(main, new object[] { false, false });
+            setKey.Invoke(main, new object[] { true, false });
+            Assert.Equal(key, D["K01000_T_1_1_43"].S);
+        }
+    }
+}
