@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,6 +11,7 @@ namespace Hand.Fendevio.Lambda.Controls
     /// named FORM_D_n_Cm: column Cm of the table FORM + n.
     /// </summary>
     [Serializable]
+    [TypeConverter(typeof(CellConverter))]
     public partial class Cell
     {
         [NonSerialized]

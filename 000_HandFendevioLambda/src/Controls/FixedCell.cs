@@ -1,10 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 
 namespace Hand.Fendevio.Lambda.Controls
 {
     /// <summary>A fixed text of a Row (a caption); Location and Size count in the Row's grid as a Cell's do.</summary>
     [Serializable]
+    [TypeConverter(typeof(FixedCellConverter))]
     public class FixedCell
     {
         public string Text { get; set; }
