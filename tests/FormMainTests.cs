@@ -172,10 +172,12 @@ namespace Shohi31.Tests
             var kihon = (FormMDIBase)main.MdiChildren.Single(f => f.Name == "K01000_KIHON");
             kihon.Activate();
 
-            // The 2019-rules switch goes off: the new schedules close, the old return replaces the new one.
-            D["K01000_T_4_1_4"].S = "0";
-            kihon.FormMDIBase_CalculatedCell("K01000_T_4_1_4");
-            main.LoadMenuEx(FormMainBase.TypeKubun.SINKOKU);
+            // A period ending 平成31/3 comes under the old rules: the new schedules close, the old return replaces the new one.
+            D["K01000_T_1_1_61"].S = "平成";
+            D["X_KAZEIKIKANTOyy"].S = "31";
+            D["X_KAZEIKIKANTOmm"].S = "3";
+            kihon.FormMDIBase_CalculatedCell("X_KAZEIKIKANTOmm");
+            Assert.Equal(0, D["K01000_T_4_1_4"].I);
 
             Assert.DoesNotContain(main.MdiChildren, f => f.Name == "H01100_SINKOKU");
             Assert.Contains("S01000_SINKOKU", Forms("SINKOKU"));

@@ -46,6 +46,7 @@ namespace Hand.Fendevio.Lambda
             try
             {
                 _dataManager.New();
+                mainMenuDataSet.Clear();
                 InvokeProgram("ConvertMain", "MenuSet", _dataManager, mainMenuDataSet, false);
                 _dataManager["X_Nendo"].SS = _dataManager.Edition.ToString();
                 _dataManager["X_Ban"].SS = _dataManager.Ban;

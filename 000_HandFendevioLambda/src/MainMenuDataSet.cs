@@ -18,6 +18,7 @@ namespace Hand.Fendevio.Lambda
             menu.Columns.Add("CAPTION", typeof(string));
             menu.Columns.Add("GROUPNAME", typeof(string)).DefaultValue = "";
             menu.Columns.Add("VISIBLE", typeof(bool)).DefaultValue = true;
+            menu.Columns.Add("CONDITION", typeof(string)).DefaultValue = "";
         }
     }
 }

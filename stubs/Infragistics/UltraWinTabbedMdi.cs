@@ -241,10 +241,12 @@ namespace Infragistics.Win.UltraWinTabbedMdi
             if (tabs.TryGetValue(child, out tab))
             {
                 tabs.Remove(child);
+                Image image = tab.Image;
+                Font font = tab.OwnFont;
                 tab.CloseButton?.Dispose();
-                tab.Image?.Dispose();
-                tab.OwnFont?.Dispose();
                 tab.Dispose();
+                image?.Dispose();
+                font?.Dispose();
             }
             RefreshTabs();
         }
