@@ -210,7 +210,7 @@ namespace Shohi31.Tests
             screen.MoveFieldNo("H06000_D_1_C3", 0);
             Answer(Press("SHOHIOK"));
             Click("行の中間挿入");
-            Assert.Equal(1, heirs.Select("").Length);
+            Assert.Single(heirs.Select(""));
 
             heirs.Rows[0]["C37"] = "";
             Click("行の中間挿入");

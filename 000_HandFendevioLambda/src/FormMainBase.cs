@@ -472,7 +472,8 @@ namespace Hand.Fendevio.Lambda
         /// <summary>Writes the entry still in the active screen's editor.</summary>
         protected void RowEditorLeaveCell()
         {
-            if (ActiveMdiChild != null) ActiveMdiChild.Validate();
+            FormMDIBase mdi = ActiveMdiChild as FormMDIBase;
+            if (mdi != null && mdi.Row != null) mdi.Row.EndEdit();
         }
 
         #endregion
