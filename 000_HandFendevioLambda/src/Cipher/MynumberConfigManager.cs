@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Windows.Forms;
 using System.Xml.Serialization;
 
 namespace Hand.Fendevio.FendevioCipher
@@ -33,14 +31,10 @@ namespace Hand.Fendevio.FendevioCipher
             Directory.CreateDirectory(Setting.DataDirectory);
         }
 
-        /// <summary>The program's folder in the user's application data (FENDEVIO_HOME when set).</summary>
+        /// <summary>The program's settings folder (ConfigManager.Folder).</summary>
         public static string Folder
         {
-            get
-            {
-                string home = Environment.GetEnvironmentVariable("FENDEVIO_HOME");
-                return string.IsNullOrEmpty(home) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Fendevio", Application.ProductName) : home;
-            }
+            get { return Hand.Fendevio.Lambda.ConfigManager.Folder; }
         }
 
         public static string FilePath
