@@ -77,7 +77,8 @@ namespace Hand.Fendevio.Lambda
         /// <summary>Opens the data set of the file (brought to this edition) and shows its basic information.</summary>
         private bool OpenData(string path)
         {
-            if (!DataCloseProc("", "開く")) return false;
+            // The program's 開く key has made its own checks before the dialog.
+            if (!CloseData("開く")) return false;
             _dataManager.Open(path);
             UCDataList.AddRecent(path);
             DataLoaded();
@@ -100,8 +101,14 @@ namespace Hand.Fendevio.Lambda
             MenuEnableSet();
         }
 
-        /// <summary>Closes the data set: asks to save changes, closes the screens; false when a screen stays open.</summary>
+        /// <summary>Closes the data set before another job (the program adds its own checks).</summary>
         protected virtual bool DataCloseProc(string SubID_, string ProcessString_)
+        {
+            return CloseData(ProcessString_);
+        }
+
+        /// <summary>Closes the data set: asks to save changes, closes the screens; false when a screen stays open.</summary>
+        private bool CloseData(string ProcessString_)
         {
             if (!_dataManager.IsDataAlive) return true;
             RowEditorLeaveCell();
@@ -118,7 +125,8 @@ namespace Hand.Fendevio.Lambda
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            if (!e.Cancel && !DataCloseProc("", "終了")) e.Cancel = true;
+            // The program's window has made its own checks before this.
+            if (!e.Cancel && !CloseData("終了")) e.Cancel = true;
             if (!e.Cancel) ToolbarSettingSave();
             base.OnClosing(e);
         }
