@@ -187,7 +187,7 @@ namespace Hand.Fendevio.Lambda
         public void Open(string path)
         {
             Load(path);
-            MethodInfo convert = FindOpenConvert();
+            MethodInfo convert = ProgramInfo.Method("ConvertMain", "Open", 1);
             if (convert != null)
             {
                 bool invoke = InvokeEvent;
@@ -417,20 +417,6 @@ namespace Hand.Fendevio.Lambda
             if (this[prefix + "yy"].I == 0) return "";
             string era = Utility.GengoFromShort(Utility.GengoShortString(this[prefix + "era"].I));
             return string.Format(CultureInfo.InvariantCulture, "{0}{1:00}.{2:00}.{3:00}", era, this[prefix + "yy"].I, this[prefix + "mm"].I, this[prefix + "dd"].I);
-        }
-
-        /// <summary>The program's ConvertMain.Open(DataManager), in the program's assembly (one that uses this framework).</summary>
-        private static MethodInfo FindOpenConvert()
-        {
-            foreach (Assembly assembly in ProgramInfo.ProgramAssemblies())
-            {
-                foreach (Type type in ProgramInfo.Types(assembly).Where(t => t.Name == "ConvertMain"))
-                {
-                    MethodInfo open = type.GetMethod("Open", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(DataManager) }, null);
-                    if (open != null) return open;
-                }
-            }
-            return null;
         }
     }
 

@@ -69,7 +69,7 @@ namespace Hand.Fendevio.Lambda
             {
                 if (attribute == value) return;
                 attribute = value;
-                owner.OnItemChanged(this);
+                owner.OnItemChanged();
             }
         }
 
@@ -77,7 +77,7 @@ namespace Hand.Fendevio.Lambda
         {
             if (value == newValue) return;
             value = newValue;
-            owner.OnItemChanged(this);
+            owner.OnItemChanged();
         }
     }
 
@@ -124,7 +124,7 @@ namespace Hand.Fendevio.Lambda
 
         public Hand.Fendevio.FendevioCommon2.ProductType Product { get; set; }
 
-        /// <summary>Change events (and the recalculation they start) run only while this is true.</summary>
+        /// <summary>A changed field starts the recalculation only while this is true.</summary>
         public bool InvokeEvent { get; set; }
 
         /// <summary>A changed field recalculates the data set through Calculations.</summary>
@@ -137,14 +137,10 @@ namespace Hand.Fendevio.Lambda
         /// <summary>The calculations of the program, in the order they run (set by the program).</summary>
         public IList<ICalculate> Calculations { get; set; }
 
-        /// <summary>Raised after a field changed while InvokeEvent is on.</summary>
-        public event EventHandler ItemChanged;
-
-        internal void OnItemChanged(DataItem item)
+        internal void OnItemChanged()
         {
             Modified = true;
             if (!InvokeEvent || calculating) return;
-            if (ItemChanged != null) ItemChanged(item, EventArgs.Empty);
             if (AllCalculate) Recalculate(EventArgs.Empty);
         }
 

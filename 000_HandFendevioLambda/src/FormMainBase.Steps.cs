@@ -21,20 +21,15 @@ namespace Hand.Fendevio.Lambda
         /// <summary>Calls a static method of the program's own classes (ConvertMain, CalculateMain), found in its assembly.</summary>
         private static void InvokeProgram(string typeName, string method, params object[] args)
         {
-            foreach (Assembly assembly in ProgramInfo.ProgramAssemblies())
+            MethodInfo info = ProgramInfo.Method(typeName, method, args.Length);
+            if (info == null) return;
+            try
             {
-                Type type = ProgramInfo.Types(assembly).FirstOrDefault(t => t.Name == typeName);
-                MethodInfo info = type == null ? null : type.GetMethods(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(m => m.Name == method && m.GetParameters().Length == args.Length);
-                if (info == null) continue;
-                try
-                {
-                    info.Invoke(null, args);
-                }
-                catch (TargetInvocationException e)
-                {
-                    throw e.InnerException;
-                }
-                return;
+                info.Invoke(null, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
             }
         }
 

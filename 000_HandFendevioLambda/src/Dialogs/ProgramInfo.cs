@@ -36,6 +36,20 @@ namespace Hand.Fendevio.Lambda
                 .ToList();
         }
 
+        /// <summary>The public static method of the program's class typeName with that many parameters, or null.</summary>
+        public static MethodInfo Method(string typeName, string name, int parameters)
+        {
+            foreach (Assembly assembly in ProgramAssemblies())
+            {
+                foreach (Type type in Types(assembly).Where(t => t.Name == typeName))
+                {
+                    MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == parameters);
+                    if (method != null) return method;
+                }
+            }
+            return null;
+        }
+
         /// <summary>The types of the assembly that could be loaded.</summary>
         public static Type[] Types(Assembly assembly)
         {
