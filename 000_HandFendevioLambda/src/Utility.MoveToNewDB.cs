@@ -8,14 +8,16 @@ namespace Hand.Fendevio.Lambda
     {
         /// <summary>
         /// Moves the rows of an older edition's tables (dm.OldT) into the tables of the same name in dm.T (the
-        /// program's schema), column by column by name; a table T lacks is taken over as it is. schema, when a
-        /// DataSet, gives the tables T is to have first. clearOld empties OldT afterwards.
+        /// program's schema), column by column by name; a table T lacks is taken over as it is. schema, a DataSet
+        /// (when null, the program's typed DataSet DB), gives the tables T is to have first. clearOld empties OldT
+        /// afterwards.
         /// </summary>
         public static bool MoveToNewDB(DataManager dm, object schema, bool clearOld)
         {
             try
             {
-                var newSchema = schema as DataSet;
+                var newSchema = schema as DataSet ?? ProgramInfo.ProgramAssemblies().SelectMany(ProgramInfo.Types)
+                    .Where(t => t.Name == "DB" && t.IsSubclassOf(typeof(DataSet))).Select(t => (DataSet)Activator.CreateInstance(t)).FirstOrDefault();
                 if (newSchema != null)
                 {
                     foreach (DataTable table in newSchema.Tables)
