@@ -150,6 +150,43 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void OlderLayoutDataOpensIntoThisEditionsTablesAndSavesAsThisEdition()
+        {
+            // A 2015 data set whose M003811 has the older layout: VIEWIDX, C1 as text, C2, no C12.
+            var old = new DataManager { Edition = 2015 };
+            old["K01000_T_1_1_9"].S = "山田商事";
+            DataTable detail = old.T.Tables.Add("M003811");
+            detail.Columns.Add("VIEWIDX", typeof(int));
+            detail.Columns.Add("C1");
+            detail.Columns.Add("C2");
+            detail.Rows.Add(1, "11000", "商品");
+            string path = Path.Combine(ConfigManager.GetInstance().Setting.DataDirectory, "old" + DataManager.FileExtension);
+            old.Save(path);
+
+            Answer(form =>
+            {
+                var open = form as FormOpen;
+                if (open == null) return false;
+                open.DataList.Select(path);
+                return Press("buttonOpen")(form);
+            });
+            Click("開く");
+
+            Assert.Equal("K01000_KIHON", main.ActiveMdiChild.Name);
+            DataRow row = D.T.Tables["M003811"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { 11000M, "商品", "" }, new[] { row["C1"], row["C2"], row["C12"] });
+            // No ratio (C3 = 0): all of C1 before tax, 11000 × 100 / 110.
+            Assert.Equal(10000M, D["M00381_T_2_1_7"].C);
+
+            Click("上書き保存");
+            var saved = new DataManager();
+            saved.Load(path);
+            Assert.Equal("2019", saved.FileEdition);
+            Assert.Equal(typeof(decimal), saved.T.Tables["M003811"].Columns["C1"].DataType);
+            Assert.True(saved.T.Tables["M003811"].Columns.Contains("C12"));
+        }
+
+        [Fact]
         public void TreeNodeOpensItsScreenOnce()
         {
             Click("新規作成");
