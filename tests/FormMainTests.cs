@@ -185,6 +185,28 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void ValueTypedOverACalculatedCellIsKeptUntilToggledBack()
+        {
+            Click("新規作成");
+            D["S31000_T_3_1_5"].S = "1";
+            main.TyouhyouShow("H01100_SINKOKU", "付表1-1");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            Assert.Equal(FieldAttribute.UpdatedByCalc, D["H01100_T_1_3_2"].A);
+
+            screen.MoveFieldNo("H01100_T_1_3_2", 0);
+            ((TextBox)screen.Row.Editor).Text = "780000";
+            screen.Row.EndEdit();
+            Assert.Equal(FieldAttribute.UpdatedByUser, D["H01100_T_1_3_2"].A);
+            Assert.Equal(780000M, D["H01100_T_1_3_2"].C);
+            Assert.Equal(780000M, D["H01100_T_1_4_2"].C);
+
+            // Back to calculated: 7.8% of an empty base.
+            Click("上書き属性の切り替え");
+            Assert.Equal(FieldAttribute.UpdatedByCalc, D["H01100_T_1_3_2"].A);
+            Assert.Equal(0M, D["H01100_T_1_3_2"].C);
+        }
+
+        [Fact]
         public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
         {
             Click("新規作成");

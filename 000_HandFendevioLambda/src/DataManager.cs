@@ -26,13 +26,13 @@ namespace Hand.Fendevio.Lambda
         public string S
         {
             get { return value; }
-            set { Set(value ?? ""); }
+            set { Set(value ?? "", false); }
         }
 
-        /// <summary>Writes the string as S does.</summary>
+        /// <summary>Writes the string as S does, and also into a kept value (UpdatedByUser) while the data set recalculates.</summary>
         public string SS
         {
-            set { S = value; }
+            set { Set(value ?? "", true); }
         }
 
         /// <summary>Writes the string as S does.</summary>
@@ -48,7 +48,7 @@ namespace Hand.Fendevio.Lambda
                 decimal result;
                 return decimal.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out result) ? result : 0M;
             }
-            set { Set((value / 1.000000000000000000000000000000000M).ToString(CultureInfo.InvariantCulture)); }
+            set { Set((value / 1.000000000000000000000000000000000M).ToString(CultureInfo.InvariantCulture), false); }
         }
 
         public decimal D
@@ -73,9 +73,10 @@ namespace Hand.Fendevio.Lambda
             }
         }
 
-        private void Set(string newValue)
+        /// <summary>Writes the value; while the data set recalculates, only SS writes over a value the user typed over a calculated one (UpdatedByUser).</summary>
+        private void Set(string newValue, bool evenKept)
         {
-            if (value == newValue) return;
+            if (value == newValue || !evenKept && attribute == FieldAttribute.UpdatedByUser && owner.calculating) return;
             value = newValue;
             owner.OnItemChanged();
         }
@@ -87,7 +88,7 @@ namespace Hand.Fendevio.Lambda
     public partial class DataManager : Component
     {
         private readonly Dictionary<string, DataItem> items = new Dictionary<string, DataItem>();
-        private bool calculating;
+        internal bool calculating;
 
         public DataManager()
         {
