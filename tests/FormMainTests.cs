@@ -207,6 +207,51 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void AmendedDataKeepsTheFormerResultsAsEntries()
+        {
+            // Standard-rate sales of 12,100,000 on M24000 come to a base of 10,000,000 on 付表1-1: ⑪ 780,000.
+            Click("新規作成");
+            D["M24000_T_1_1_13"].S = "12100000";
+            Assert.Equal(780000M, D["S31000_T_1_1_11"].C);
+            Click("上書き保存");
+            string source = D.FilePath;
+
+            List<string> created = null;
+            Answer(form =>
+            {
+                var syusei = form as FormSyusei;
+                if (syusei == null) return false;
+                syusei.DataList.SetChecked(new[] { source }, true);
+                created = syusei.CreatedFiles;
+                syusei.BeginInvoke((Action)(() =>
+                {
+                    Press("buttonExecute")(syusei);
+                    syusei.Close();
+                }));
+                return true;
+            }, Press("LYes"), Press("LOK"));
+            Click("修正申告データ作成");
+            string amended = created.Single();
+
+            Answer(form =>
+            {
+                var open = form as FormOpen;
+                if (open == null) return false;
+                open.DataList.Select(amended);
+                return Press("buttonOpen")(form);
+            });
+            Click("開く");
+
+            Assert.Equal(3, D["X_SHINKOKUKBNkubunCD"].I);
+            Assert.Equal(780000M, D["S31000_T_1_1_13"].C);
+            Assert.Equal(0M, D["S31000_T_1_1_14"].C);
+            main.TyouhyouShow("S31000_SINKOKU", "申告書");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            screen.MoveFieldNo("S31000_T_1_1_13", 0);
+            Assert.False(((TextBox)screen.Row.Editor).ReadOnly);
+        }
+
+        [Fact]
         public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
         {
             Click("新規作成");
