@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Shohi31;
 using Xunit;
@@ -33,6 +34,27 @@ namespace Shohi31.Tests
             Assert.Equal("法    人    番    号", dm["K01000_T_1_1_41"].S);
             Assert.Equal("山田商事", dm["X_NOZEISHANM"].S);
             Assert.Equal(FieldAttribute.Protected, dm["K01000_T_1_1_29"].A);
+        }
+
+        [Fact]
+        public void ReiwaPeriodGivesTheNextPeriodAndTheWorksheetEra()
+        {
+            // 令2/3/1–令3/2/28: the next period 令3/3/1–令4/2/28 (2022 is no leap year); the worksheets take era 5.
+            DataManager dm = Calculate(d =>
+            {
+                d["K01000_T_1_1_31"].C = 1;
+                d["K01000_T_1_1_60"].S = "令";
+                d["K01000_T_1_1_61"].S = "令";
+                d["X_KAZEIKIKANFROMyy"].C = 2;
+                d["X_KAZEIKIKANFROMmm"].C = 3;
+                d["X_KAZEIKIKANFROMdd"].C = 1;
+                d["X_KAZEIKIKANTOyy"].C = 3;
+                d["X_KAZEIKIKANTOmm"].C = 2;
+                d["X_KAZEIKIKANTOdd"].C = 28;
+            });
+            Assert.Equal("令", dm["K01000_T_2_1_61"].S);
+            Assert.Equal(new[] { 4, 2, 28 }, new[] { "4", "5", "6" }.Select(n => dm["K01000_T_2_1_" + n].I));
+            Assert.Equal(5, dm["M21000_T_3_1_1"].I);
         }
 
         [Fact]

@@ -18,16 +18,23 @@ namespace Hand.Fendevio.FendevioCommon2
 
     public class CommonUtility
     {
-        /// <summary>Era numbers under their short names; H and 平成, R and 令和 are one value each.</summary>
+        /// <summary>
+        /// Era numbers under their short names; H, 平 and 平成, R, 令 and 令和 are one value each. The name of 4 and 5
+        /// (Enum.GetName) is the one-kanji era the era cells hold, 平 and 令: Mono takes the names in declaration
+        /// order, which is the order of the values here, and its binary search over these nine lands on the fifth
+        /// for 4 and the seventh for 5. Keep the order and the count.
+        /// </summary>
         public enum GengoShort
         {
             M = 1,
             T = 2,
             S = 3,
             H = 4,
+            平 = 4,
+            平成 = 4,
+            令 = 5,
             R = 5,
-            平成 = H,
-            令和 = R,
+            令和 = 5,
         }
 
         /// <summary>The edition text of a product's year (nendo "31" gives "31").</summary>
