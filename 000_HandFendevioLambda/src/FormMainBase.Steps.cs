@@ -292,10 +292,10 @@ namespace Hand.Fendevio.Lambda
             return false;
         }
 
-        /// <summary>Before a preview or print: a form that prints individual numbers asks the user to go on.</summary>
+        /// <summary>Before a preview or print: a form that prints individual numbers (not masked or left out) asks the user to go on.</summary>
         public bool MessageShowCautionPrintPreview(string id, string documentName, int index, bool isPreview, bool isCaution)
         {
-            if (!isCaution || !MessageShowCautionJyoken(id, documentName, isPreview)) return true;
+            if (!isCaution || !MessageShowCautionJyoken(id, documentName, isPreview) || !GetMynumberMaskIsPrint(id)) return true;
             return DialogMessages.Confirm(isPreview ? "印刷プレビュー" : "印刷", "この帳票には個人番号が印刷されます。\r\n取扱いに注意してください。続行しますか？");
         }
 
