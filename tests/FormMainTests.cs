@@ -240,6 +240,47 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void IndividualsReturnAsksTheNumberCautionBeforePrintUnlessTheNumberIsMasked()
+        {
+            Click("新規作成");
+            D["K01000_T_1_1_28"].C = 1;
+            var seen = new List<string>();
+
+            // 白紙印刷: the ticked colour row of the return asks; いいえ leaves it out.
+            Answer(form =>
+            {
+                DataGridView grid = form.Controls.Find("handDataGridView2", true).OfType<DataGridView>().SingleOrDefault();
+                if (grid == null) return false;
+                grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[4].Value == "S31001").Cells[3].Value = true;
+                form.BeginInvoke((Action)(() =>
+                {
+                    Press("buttonPrintOut")(form);
+                    form.Close();
+                }));
+                return true;
+            }, form =>
+            {
+                bool caution = form.Controls.Find("LNo", true).Any();
+                seen.Add(caution ? "caution" : form.Text);
+                return Press(caution ? "LNo" : "MOK")(form);
+            });
+            Click("白紙印刷");
+
+            // A masked number is not printed: the preview opens without the caution.
+            D["S31000_T_7_1_7"].C = 1;
+            main.TyouhyouShow("S31000_SINKOKU", "申告書");
+            Answer(form =>
+            {
+                seen.Add(form.GetType().Name);
+                form.Close();
+                return true;
+            });
+            Click("印刷プレビュー");
+
+            Assert.Equal(new[] { "caution", "PrintPreviewDialog" }, seen);
+        }
+
+        [Fact]
         public void MyNumberKeysFollowTheNamesAndClearWhenNothingWasStored()
         {
             Click("新規作成");

@@ -16,7 +16,8 @@ namespace Hand.Fendevio.Lambda.Print
     /// <summary>
     /// Prints forms on plain paper, form image and values together. Each tab lists the layouts of one kind that IsID
     /// allows; a ticked 印刷 box prints the handed-in copy (in colour, or black where the row's カラー is off), a ticked
-    /// 控用 box a black copy marked 控用, on the printer and in the number of copies chosen.
+    /// 控用 box a black copy marked 控用, on the printer and in the number of copies chosen. A ticked row whose form
+    /// prints individual numbers asks the main window's caution first; いいえ leaves the row out.
     /// </summary>
     public class HandPrintHakushiDialog : Form
     {
@@ -86,11 +87,12 @@ namespace Hand.Fendevio.Lambda.Print
             return PrintUtility.CreatePrintClass(PRINTDATADLL, ID_, DataManager);
         }
 
-        /// <summary>Prints every ticked row of the shown tabs; returns the number of documents printed.</summary>
+        /// <summary>Prints every ticked row of the shown tabs; returns the number of documents printed (-1 for none when a caution was declined).</summary>
         protected virtual int OnPrintOut()
         {
             SaveInjiSettei();
             int count = 0;
+            bool declined = false;
             foreach (HandDataGridView grid in Grids().Where(g => g.Parent is UltraTabPageControl && ((UltraTabPageControl)g.Parent).Tab != null && ((UltraTabPageControl)g.Parent).Tab.Visible))
             {
                 foreach (DataGridViewRow row in grid.Rows)
@@ -98,19 +100,25 @@ namespace Hand.Fendevio.Lambda.Print
                     string id = row.Cells[ColumnID].Value as string;
                     string name = Convert.ToString(row.Cells[ColumnName].Value);
                     bool color = true.Equals(row.Cells[ColumnColor].Value);
-                    if (true.Equals(row.Cells[ColumnPrint].Value))
+                    bool print = true.Equals(row.Cells[ColumnPrint].Value), hikae = IsUsable(grid, row) && true.Equals(row.Cells[ColumnHikae].Value);
+                    if ((print || hikae) && FormMainBase != null && !FormMainBase.MessageShowCautionPrintPreview(id, name, -1, false, true))
+                    {
+                        declined = true;
+                        continue;
+                    }
+                    if (print)
                     {
                         PrintOut(id, name, DrawClass.提出用 | (color ? 0 : DrawClass.白黒));
                         count++;
                     }
-                    if (IsUsable(grid, row) && true.Equals(row.Cells[ColumnHikae].Value))
+                    if (hikae)
                     {
                         PrintOut(id, name, DrawClass.控用 | DrawClass.白黒);
                         count++;
                     }
                 }
             }
-            return count;
+            return count == 0 && declined ? -1 : count;
         }
 
         /// <summary>Fills the grid with the layouts of the kind that IsID allows.</summary>
