@@ -182,6 +182,18 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void BasicInformationPrintsTheCorporateNumber()
+        {
+            var dm = new DataManager();
+            dm["K01000_T_1_1_42"].S = "7123456789012";
+
+            OutRecClass number = Record(DrawPages(PrintShohi.Load("K01000", dm))[0], "K01000_T_1_1_42");
+
+            Assert.True(number.IsPrint);
+            Assert.Equal("7123456789012", number.Text[0]);
+        }
+
+        [Fact]
         public void PreviewShowsEveryPageOfTheForm()
         {
             var shinkoku = new PrintShinkoku("H05201", new DataManager());

@@ -1,4 +1,6 @@
 using System.Data;
+using System.Linq;
+using Hand.Fendevio.FendevioCipher;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 
@@ -9,7 +11,7 @@ namespace Hand.Fendevio.Shohi31
     {
         public PrintK01000(string id_, DataManager dm_) : base(id_, dm_)
         {
-            drawClasses.Add(new DrawClass(id_, PrintShohi.PRINTDATADLL, dm_));
+            drawClasses.Add(new DrawKihon(id_, dm_));
         }
     }
 
@@ -27,7 +29,7 @@ namespace Hand.Fendevio.Shohi31
     {
         public PrintKZTMP1(string id_, DataManager dm_) : base(id_, dm_)
         {
-            drawClasses.Add(new DrawClass(id_, PrintShohi.PRINTDATADLL, dm_));
+            drawClasses.Add(new DrawKihon(id_, dm_));
         }
     }
 
@@ -36,7 +38,40 @@ namespace Hand.Fendevio.Shohi31
     {
         public PrintDSOUFU(string id_, DataManager dm_) : base(id_, dm_)
         {
-            drawClasses.Add(new DrawClass(id_, PrintShohi.PRINTDATADLL, dm_));
+            drawClasses.Add(new DrawKihon(id_, dm_));
+        }
+    }
+
+    /// <summary>
+    /// A page of the basic information (K01000, KZTMP1, DSOUFU) with its numbers, by the notifications' rules: a
+    /// corporation's number (K01000_T_1_1_42) as stored, an individual's from the number file (K01000_T_1_1_43) or, in
+    /// the cloud, from myHash (K01000_T_1_1_47); the print setting K01000_T_1_1_44 shows (0), masks (1) or leaves out (2).
+    /// </summary>
+    class DrawKihon : DrawClass
+    {
+        public DrawKihon(string id_, DataManager dm_) : base(id_, PrintShohi.PRINTDATADLL, dm_)
+        {
+            this.onGetMynumber += new InvokeGetMynumber(GetMynumber);
+        }
+
+        private string GetMynumber(ref OutRecClass outrec_, string id_, CipherDataManager cipherD_)
+        {
+            bool kojin = DataManager["K01000_T_1_1_28"].I == 1, cloud = DataManager["X_Cloud"].I == 1;
+            string field = outrec_.FieldName.ToString();
+            outrec_.IsPrint = field == "K01000_T_1_1_42" ? !kojin : kojin && cloud == (field == "K01000_T_1_1_47");
+            if (!outrec_.IsPrint || !kojin || id_ == string.Empty) return id_;
+            string[] number;
+            if (cloud) return DataManager.myHash.TryGetValue(id_, out number) ? number[0] : "";
+            DataTable numbers = cipherD_ == null ? null : cipherD_.T.Tables["NUMBER1"];
+            DataRow row = numbers == null ? null : numbers.Rows.Cast<DataRow>().FirstOrDefault(r => r["mynumber_id"].ToString() == id_);
+            return row == null ? "" : row["mynumber"].ToString();
+        }
+
+        protected override void onMyNumberPrintIsPrintSetting(ref OutRecClass outrec_, string str_, int recno_)
+        {
+            int setting = DataManager["K01000_T_1_1_44"].I;
+            outrec_.IsPrint = setting != 2 && (setting != 1 || DataManager[outrec_.FieldName.ToString()].S != string.Empty);
+            if (setting == 1) outrec_.Text[0] = new string('*', outrec_.FieldName.ToString() == "K01000_T_1_1_42" ? 13 : 12);
         }
     }
 
