@@ -30,7 +30,7 @@ namespace Hand.Fendevio.Lambda.Print
             ShowInTaskbar = false;
             MinimizeBox = false;
             CancelButton = buttonClose;
-            var printer = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, Padding = new Padding(6) };
+            var printer = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, Padding = new Padding(6) };
             printer.Controls.AddRange(new Control[] { new Label { Text = "プリンタ", AutoSize = true, Margin = new Padding(3, 8, 3, 3) }, comboBoxPrinters, new Label { Text = "部数", AutoSize = true, Margin = new Padding(9, 8, 3, 3) }, numericCopies, buttonAdjust });
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 46, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(6) };
             buttons.Controls.AddRange(new Control[] { buttonClose, buttonPrintOut });
