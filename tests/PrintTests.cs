@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.FendevioCipher;
@@ -215,6 +216,37 @@ namespace Shohi31.Tests
 
             Assert.Equal(2, pageCount);
             Assert.Equal(1, afterNext);
+        }
+
+        [Fact]
+        public void OpenDialogPrintsTheRowsOfItsDataSets()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Shohi31Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (string name in new[] { "山田商事", "佐藤商店" })
+            {
+                var dm = new DataManager { Edition = 2019, Ban = "31", Version = "2.1" };
+                dm["X_NOZEISHANM"].S = name;
+                dm.Save(Path.Combine(folder, name + DataManager.FileExtension));
+            }
+            string[] printed = null;
+            using (var open = new FormOpen { Directory = folder })
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var preview = Application.OpenForms.OfType<Hand.Fendevio.Lambda.Print.PrintPreviewDialog>().FirstOrDefault(f => f.Visible);
+                    if (preview == null) return;
+                    timer.Stop();
+                    printed = preview.Document.DrawClassList.Single().OutRecs.Where(r => r.FieldName.ToString() == "DATLST_D_1_C1" && r.Text[0].Length > 0).Select(r => r.Text[0]).ToArray();
+                    preview.Close();
+                };
+                open.Show();
+                timer.Start();
+                ((Button)open.Controls.Find("buttonPrint", true).Single()).PerformClick();
+            }
+
+            Assert.Equal(new[] { "佐藤商店", "山田商事" }, printed);
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace Hand.Fendevio.Lambda
         }
     }
 
-    /// <summary>Shows the backup log.</summary>
+    /// <summary>Shows the backup log; "印刷" previews it.</summary>
     public class FormBackupLog : Form
     {
         private readonly ListView list = new ListView { Name = "list", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true };
@@ -64,8 +64,11 @@ namespace Hand.Fendevio.Lambda
                 BackupLog.Clear();
                 Fill();
             };
+            var print = new Button { Name = "buttonPrint", Text = "印刷...", AutoSize = true, MinimumSize = new Size(96, 28) };
+            print.Click += (s, e) => Print.PrintUtility.PreviewList("LOGLST", list);
             row.Controls.Add(close);
             row.Controls.Add(clear);
+            row.Controls.Add(print);
             var panel = new Panel { Dock = DockStyle.Fill, Padding = new Padding(6) };
             panel.Controls.Add(list);
             Controls.Add(panel);

@@ -5,7 +5,7 @@ namespace Hand.Fendevio.Lambda
 {
     /// <summary>
     /// Open (開く): the data sets of the data folder; the chosen one's file is FilePath when the dialog returns OK
-    /// ("参照" picks a data file elsewhere). The caller opens it with DataManager.Open.
+    /// ("参照" picks a data file elsewhere; "印刷" previews the list). The caller opens it with DataManager.Open.
     /// </summary>
     public class FormOpen : DataListDialog
     {
@@ -17,6 +17,7 @@ namespace Hand.Fendevio.Lambda
             AcceptButton = AddButton("buttonOpen", "開く(&O)", (s, e) => OpenChosen());
             AddButton("buttonBrowse", "参照(&B)...", (s, e) => Browse());
             AddPropertyButton();
+            AddButton("buttonPrint", "印刷(&R)...", (s, e) => DataList.PrintPreview());
             AddHelpButton();
         }
 

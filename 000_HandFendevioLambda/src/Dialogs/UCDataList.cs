@@ -194,6 +194,12 @@ namespace Hand.Fendevio.Lambda
             }
         }
 
+        /// <summary>Previews the list as shown (印刷, DATLST).</summary>
+        public void PrintPreview()
+        {
+            Print.PrintUtility.PreviewList("DATLST", list);
+        }
+
         /// <summary>Puts the file at the top of the recent data sets of the settings.</summary>
         public static void AddRecent(string path)
         {

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace Hand.Fendevio.Lambda.Print
 {
@@ -55,6 +57,21 @@ namespace Hand.Fendevio.Lambda.Print
             }
             if (type == null) throw new TypeLoadException(className);
             return (PrintClass)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { id, dm }, null);
+        }
+
+        /// <summary>
+        /// Previews a list as it is shown (DATLST the data sets, LOGLST the log): its rows, under its headings, through
+        /// the program's PrintShohi(DataSet, MessageManager).Preview.
+        /// </summary>
+        public static void PreviewList(string id, ListView list)
+        {
+            var table = new DataTable(id);
+            foreach (ColumnHeader column in list.Columns) table.Columns.Add("C" + column.Index).Caption = column.Text;
+            foreach (ListViewItem item in list.Items) table.Rows.Add(item.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(table.Columns.Count).Select(s => (object)s.Text).ToArray());
+            var data = new DataSet();
+            data.Tables.Add(table);
+            Type type = ProgramInfo.ProgramAssemblies().SelectMany(ProgramInfo.Types).First(t => t.Name == "PrintShohi");
+            type.GetMethod("Preview").Invoke(Activator.CreateInstance(type, data, DialogMessages.Manager), new object[] { id, -1, null });
         }
 
         private sealed class LayoutPrintClass : PrintClass
