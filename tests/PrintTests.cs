@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.FendevioCipher;
@@ -182,6 +183,18 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void BasicInformationPrintsTheCorporateNumber()
+        {
+            var dm = new DataManager();
+            dm["K01000_T_1_1_42"].S = "7123456789012";
+
+            OutRecClass number = Record(DrawPages(PrintShohi.Load("K01000", dm))[0], "K01000_T_1_1_42");
+
+            Assert.True(number.IsPrint);
+            Assert.Equal("7123456789012", number.Text[0]);
+        }
+
+        [Fact]
         public void PreviewShowsEveryPageOfTheForm()
         {
             var shinkoku = new PrintShinkoku("H05201", new DataManager());
@@ -203,6 +216,37 @@ namespace Shohi31.Tests
 
             Assert.Equal(2, pageCount);
             Assert.Equal(1, afterNext);
+        }
+
+        [Fact]
+        public void OpenDialogPrintsTheRowsOfItsDataSets()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Shohi31Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (string name in new[] { "山田商事", "佐藤商店" })
+            {
+                var dm = new DataManager { Edition = 2019, Ban = "31", Version = "2.1" };
+                dm["X_NOZEISHANM"].S = name;
+                dm.Save(Path.Combine(folder, name + DataManager.FileExtension));
+            }
+            string[] printed = null;
+            using (var open = new FormOpen { Directory = folder })
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var preview = Application.OpenForms.OfType<Hand.Fendevio.Lambda.Print.PrintPreviewDialog>().FirstOrDefault(f => f.Visible);
+                    if (preview == null) return;
+                    timer.Stop();
+                    printed = preview.Document.DrawClassList.Single().OutRecs.Where(r => r.FieldName.ToString() == "DATLST_D_1_C1" && r.Text[0].Length > 0).Select(r => r.Text[0]).ToArray();
+                    preview.Close();
+                };
+                open.Show();
+                timer.Start();
+                ((Button)open.Controls.Find("buttonPrint", true).Single()).PerformClick();
+            }
+
+            Assert.Equal(new[] { "佐藤商店", "山田商事" }, printed);
         }
 
         [Fact]
