@@ -133,15 +133,29 @@ namespace Shohi31.Tests
         }
 
         [Fact]
-        public void NumberOfAnotherLengthIsFlagged()
+        public void NumberOfAnotherLengthOrAWrongCheckDigitIsFlaggedAndNotSaved()
         {
             var newKeys = new List<string>();
-            using (MyNumberInputDialogShohi dialog = ShowDialog(NewData(newKeys), newKeys))
+            DataManager dm = NewData(newKeys);
+            string shown = null;
+            using (MyNumberInputDialogShohi dialog = ShowDialog(dm, newKeys))
             {
                 Assert.NotEqual("", TypeNumber(dialog, "12345678901").ErrorText);
                 Assert.Equal("", TypeNumber(dialog, "123456789018").ErrorText);
                 Assert.NotEqual("", TypeNumber(dialog, "12345678901a").ErrorText);
+                string error = TypeNumber(dialog, "123456789019").ErrorText;
+                Assert.NotEqual("", error);
+                ClickSave(dialog, form =>
+                {
+                    if (form.Name != "MessageForm") return NewPassword(form);
+                    shown = form.Text + "/" + form.Controls[0].Controls.OfType<Label>().Single().Text;
+                    ((Button)form.Controls.Find("LOK", true)[0]).PerformClick();
+                    return true;
+                });
+                Assert.Equal("マイナンバー/" + error, shown);
             }
+            Assert.Empty(dm.CipherD.T.Tables["NUMBER1"].Rows);
+            Assert.False(File.Exists(dm.CipherD.GetFilePath(dm["X_DataID"].S)));
         }
 
         [Fact]

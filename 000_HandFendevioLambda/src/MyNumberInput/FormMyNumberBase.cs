@@ -145,13 +145,21 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
 
         /// <summary>
         /// Saves the numbers: the grids into NUMBER1, NUMBER1 encrypted into the data set's number file (asking
-        /// for the password when none is in use), then the log. False when the user stopped or saving failed.
+        /// for the password when none is in use), then the log. False when a number is flagged, the user stopped or
+        /// saving failed.
         /// </summary>
         protected virtual bool Save()
         {
             foreach (MynumberGrid grid in grids)
             {
                 grid.EndEdit();
+            }
+            string error = grids.SelectMany(g => g.GridView.Rows.Cast<DataGridViewRow>()).SelectMany(r => r.Cells.Cast<DataGridViewCell>())
+                .Select(c => c.ErrorText).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+            if (error != null)
+            {
+                DialogMessages.Warn("マイナンバー", error);
+                return false;
             }
             CipherDataManager cipherD = D.CipherD;
             if (D["X_DataID"].S == "") D["X_DataID"].S = CipherUtility.UuidCreate();

@@ -11,8 +11,8 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
 {
     /// <summary>
     /// The number grid of the My Number dialog: one row per person of its UltraDataSource (the name column the
-    /// designer gives, then Number, DeleteDay and Bikou; Key and ViewIndex are kept hidden). A number is 12 digits;
-    /// one of another length, or (IsDoubleCheck) one given to two persons, is flagged.
+    /// designer gives, then Number, DeleteDay and Bikou; Key and ViewIndex are kept hidden). A number is 12 digits,
+    /// the last its check digit; any other, or (IsDoubleCheck) one given to two persons, is flagged.
     /// </summary>
     public class MynumberGrid : UltraGrid, ISupportInitialize
     {
@@ -95,7 +95,7 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
             }
         }
 
-        /// <summary>Flags every number that is not 12 digits (and, with IsDoubleCheck, any given twice).</summary>
+        /// <summary>Flags every number that is not 12 digits with their check digit (and, with IsDoubleCheck, any given twice).</summary>
         public void SetDigitOverCheck()
         {
             int number = FindColumnIndex("Number");
@@ -108,7 +108,7 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
                 string error = "";
                 if (value != "" && !IsValidNumber(value))
                 {
-                    error = "マイナンバーは12桁の数字で入力してください。";
+                    error = "マイナンバーが正しくありません。12桁の数字（最後の桁はチェックデジット）で入力してください。";
                 }
                 else if (IsDoubleCheck && value != "" && all.Count(v => v == value) > 1)
                 {
@@ -119,10 +119,11 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
             }
         }
 
-        /// <summary>Whether the text is an individual number: 12 digits.</summary>
+        /// <summary>Whether the text is an individual number: 12 digits, the last its check digit.</summary>
         public static bool IsValidNumber(string value)
         {
-            return value != null && value.Length == Digits && value.All(c => c >= '0' && c <= '9');
+            int pos = 0;
+            return value != null && CheckDigit.CheckNumber(value, false, ref pos) == CheckDigit.CheckNumResult.OK;
         }
 
         /// <summary>Ends the cell edit in progress so its value reaches the data source.</summary>
