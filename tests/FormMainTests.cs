@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Hand.Fendevio.FendevioCipher;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
+using Hand.Fendevio.Lambda.MyNumberInput;
 using Hand.Fendevio.SchemaCheck;
 using Hand.Fendevio.Shohi31;
 using Infragistics.Win.UltraWinToolbars;
@@ -237,6 +239,77 @@ namespace Shohi31.Tests
             Answer(Press("MOK"));
             Click("入力チェック");
             Assert.DoesNotContain(errors, e => e.FieldNo == "K01000_T_1_1_9");
+        }
+
+        /// <summary>Chooses this computer (radioLocal) or the cloud (radioCloud) in the destination dialog.</summary>
+        private static Func<Form, bool> Destination(string radio)
+        {
+            return form =>
+            {
+                if (!(form is DialogMynumberDestination)) return false;
+                ((RadioButton)form.Controls.Find(radio, true)[0]).Checked = true;
+                return Press("buttonOK")(form);
+            };
+        }
+
+        [Fact]
+        public void NumbersKeptInTheCloudAreStoredThereAndShownByTheNextEntry()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "mynumbercloud-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string settings = Path.Combine(folder, "MyNumberCloud.xml");
+            File.WriteAllText(settings, "<CloudSettings><UserID>user01</UserID><Password>pass01</Password><CustomerID>C0001</CustomerID><Port>0</Port><StoreFile>store.xml</StoreFile></CloudSettings>");
+            var service = new MyNumberCloud.CloudService(settings);
+            MynumberConfigManager.GetInstance().Setting.CloudServiceUrl = service.Start();
+            try
+            {
+                Click("新規作成");
+                D["K01000_T_1_1_12"].S = "山田太郎";
+                DataTable heirs = D.T.Tables["H060001"];
+                DataRow heir = heirs.NewRow();
+                heir["C3"] = "山田花子";
+                heirs.Rows.Add(heir);
+                bool typed = false;
+                Answer(Destination("radioCloud"), form =>
+                {
+                    if (!(form is Hand.Fendevio.MyNumberAPI.DialogSignIn)) return false;
+                    form.Controls.Find("textUserID", true)[0].Text = "user01";
+                    form.Controls.Find("textPassword", true)[0].Text = "pass01";
+                    return Press("buttonOK")(form);
+                }, form =>
+                {
+                    // A password asked for is refused; typed keeps the step from running again while Save waits.
+                    if (!(form is MyNumberInputDialogShohi) || typed) return false;
+                    typed = true;
+                    MyNumberTests.TypeNumber(form, "123456789018");
+                    MyNumberTests.TypeNumber(form, "234567890121", "mynumberGrid2");
+                    MyNumberTests.ClickSave(form, f => f is DialogPasswordInput && Press("buttonCancel")(f));
+                    return Press("buttonClose")(form);
+                });
+                main.TyouhyouShow("MNUMIN_MYNUM", "マイナンバー入力");
+
+                var store = new DataSet();
+                store.ReadXml(Path.Combine(folder, "store.xml"));
+                Assert.Equal(new[] { "山田太郎 123456789018 " + D["K01000_T_1_1_47"].S, "山田花子 234567890121 " + heir["C38"] },
+                    store.Tables[0].Select("", "name").Select(r => r["name"] + " " + r["mynumber"] + " " + r["cloud_id"]));
+                Assert.False(File.Exists(D.CipherD.GetFilePath(D["X_DataID"].S)));
+
+                D.CipherD.Close();
+                var shown = new List<object>();
+                Answer(form =>
+                {
+                    if (!(form is MyNumberInputDialogShohi)) return false;
+                    shown.Add(MyNumberTests.Grid(form).Uds.Rows[0].GetCellValue("Number"));
+                    shown.Add(MyNumberTests.Grid(form, "mynumberGrid2").Uds.Rows[0].GetCellValue("Number"));
+                    return Press("buttonClose")(form);
+                });
+                main.TyouhyouShow("MNUMIN_MYNUM", "マイナンバー入力");
+                Assert.Equal(new object[] { "123456789018", "234567890121" }, shown);
+            }
+            finally
+            {
+                service.Stop();
+            }
         }
 
         [Fact]

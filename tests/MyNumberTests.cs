@@ -52,15 +52,15 @@ namespace Shohi31.Tests
             return dialog;
         }
 
-        private static MynumberGrid Grid(Form dialog)
+        internal static MynumberGrid Grid(Form dialog, string name = "mynumberGrid1")
         {
-            return (MynumberGrid)dialog.Controls.Find("mynumberGrid1", true)[0];
+            return (MynumberGrid)dialog.Controls.Find(name, true)[0];
         }
 
         /// <summary>Types the text into the number cell of the grid's first row, as a user does.</summary>
-        private static DataGridViewCell TypeNumber(Form dialog, string text)
+        internal static DataGridViewCell TypeNumber(Form dialog, string text, string grid = "mynumberGrid1")
         {
-            DataGridView view = Grid(dialog).GridView;
+            DataGridView view = Grid(dialog, grid).GridView;
             DataGridViewColumn number = view.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "Number");
             view.CurrentCell = view.Rows[0].Cells[number.Index];
             view.BeginEdit(true);
@@ -70,7 +70,7 @@ namespace Shohi31.Tests
         }
 
         /// <summary>Clicks Save; the modal windows it opens are answered by the handler (window → handled).</summary>
-        private static void ClickSave(Form dialog, Func<Form, bool> answer)
+        internal static void ClickSave(Form dialog, Func<Form, bool> answer)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -352,23 +353,41 @@ namespace Hand.Fendevio.Lambda
             return true;
         }
 
-        /// <summary>Entry of numbers kept in the cloud: signed in, the numbers are fetched, entered and sent back.</summary>
+        /// <summary>
+        /// Entry of numbers kept in the cloud (no number file, no password): signed in, the numbers the cloud holds for
+        /// the representative and the heirs are fetched into NUMBER1 and shown, and what was saved is sent back with the
+        /// persons' records.
+        /// </summary>
         protected void MyNumberInputCloud()
         {
             if (!_dataManager.LinkD.IsLogin) SignInCloud();
             if (!_dataManager.LinkD.IsLogin) return;
-            if (!PreProcessOpenMynumberInput()) return;
-            MakeXMLDataSub(modeType.マイナンバー確認);
-            _dataManager.LinkD.Download(_dataManager.myHash);
-            SetMyNumberFromCloudToMyNumberData();
+            SetMyNumberKey(false, false);
+            DataTable numbers = _dataManager.CipherD.T.Tables["NUMBER1"];
+            numbers.Clear();
+            foreach (string id in new[] { "K01000", "H06000" })
+            {
+                MakeXMLDataSub(modeType.マイナンバー確認, id);
+                _dataManager.LinkD.Download(_dataManager.myHash);
+                SetMyNumberFromCloudToMyNumberData();
+            }
+            SetDataFromLambdaToMyNumberData();
+            _dataManager.CipherD.Modified = false;
             using (Form input = CreateMyNumberInput())
             {
                 if (input != null) input.ShowDialog(this);
             }
-            SetDataFromLambdaToMyNumberData();
-            if (CheckNewMyNumberId() || _dataManager.myHash.Count > 0)
+            if (CheckNewMyNumberId() || _dataManager.CipherD.Modified)
             {
                 MakeXMLDataSub(modeType.連携);
+                foreach (DataRow row in _dataManager.LinkD.mynumberT.mynumber.Rows)
+                {
+                    DataRow number = numbers.Select().FirstOrDefault(n => n["mynumber_id"].ToString() == row["mynumber_id"].ToString());
+                    if (number == null) continue;
+                    row["mynumber"] = number["mynumber"];
+                    DateTime deleteDate;
+                    if (DateTime.TryParseExact(number["delete_date"].ToString(), "yyyy年MM月dd日", CultureInfo.InvariantCulture, DateTimeStyles.None, out deleteDate)) row["deletedate"] = deleteDate;
+                }
                 _dataManager.LinkD.Upload(_dataManager.myHash);
                 SetReturnCloudId();
             }

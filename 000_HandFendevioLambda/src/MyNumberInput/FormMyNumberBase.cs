@@ -145,8 +145,8 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
 
         /// <summary>
         /// Saves the numbers: the grids into NUMBER1, NUMBER1 encrypted into the data set's number file (asking
-        /// for the password when none is in use), then the log. False when a number is flagged, the user stopped or
-        /// saving failed.
+        /// for the password when none is in use; kept in the cloud, X_Cloud 1, NUMBER1 goes there when the dialog
+        /// has closed), then the log. False when a number is flagged, the user stopped or saving failed.
         /// </summary>
         protected virtual bool Save()
         {
@@ -162,9 +162,10 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
                 return false;
             }
             CipherDataManager cipherD = D.CipherD;
+            bool cloud = D["X_Cloud"].I == 1;
             if (D["X_DataID"].S == "") D["X_DataID"].S = CipherUtility.UuidCreate();
             string path = cipherD.GetFilePath(D["X_DataID"].S);
-            if (cipherD.GetPassword() == "")
+            if (!cloud && cipherD.GetPassword() == "")
             {
                 using (var dialog = new DialogPasswordInput(cipherD, path, ConfigManager.GetInstance().Setting.IsTooltipShow))
                 {
@@ -175,7 +176,7 @@ namespace Hand.Fendevio.Lambda.MyNumberInput
             {
                 DataTable before = cipherD.T.Tables["NUMBER1"].Copy();
                 MynumberTableSave();
-                cipherD.Save(path);
+                if (!cloud) cipherD.Save(path);
                 After_MynumberTableSave(before);
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is LambdaException)
