@@ -356,7 +356,7 @@ namespace Hand.Fendevio.Lambda
         /// <summary>
         /// Entry of numbers kept in the cloud (no number file, no password): signed in, the numbers the cloud holds for
         /// the representative and the heirs are fetched into NUMBER1 and shown, and what was saved is sent back with the
-        /// persons' records.
+        /// persons' records; birth dates that could not be sent are named.
         /// </summary>
         protected void MyNumberInputCloud()
         {
@@ -379,7 +379,7 @@ namespace Hand.Fendevio.Lambda
             }
             if (CheckNewMyNumberId() || _dataManager.CipherD.Modified)
             {
-                MakeXMLDataSub(modeType.連携);
+                bool birthErr = MakeXMLDataSub(modeType.連携);
                 foreach (DataRow row in _dataManager.LinkD.mynumberT.mynumber.Rows)
                 {
                     DataRow number = numbers.Select().FirstOrDefault(n => n["mynumber_id"].ToString() == row["mynumber_id"].ToString());
@@ -390,6 +390,8 @@ namespace Hand.Fendevio.Lambda
                 }
                 _dataManager.LinkD.Upload(_dataManager.myHash);
                 SetReturnCloudId();
+                if (birthErr) DialogMessages.Warn("マイナンバー", "次の人の生年月日は正しい日付でないため送信していません。\r\n"
+                    + string.Join("\r\n", _dataManager.ListBirthErr.Select(e => e[0] + "　" + e[1])));
             }
             SetCloudIdFromMyNumberDataToLambda();
         }
