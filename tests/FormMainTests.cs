@@ -313,6 +313,26 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void LeavingTheCloudTakesItsIdsOutOfTheDataSet()
+        {
+            Click("新規作成");
+            D["X_Cloud"].S = "1";
+            D["K01000_T_1_1_47"].S = "cloud-1";
+            DataTable heirs = D.T.Tables["H060001"];
+            DataRow heir = heirs.NewRow();
+            heir["C3"] = "山田花子";
+            heir["C38"] = "cloud-2";
+            heirs.Rows.Add(heir);
+
+            Answer(Destination("radioLocal"));
+            main.TyouhyouShow("MNUMSE_MYNUM", "保存先の変更");
+
+            Assert.Equal(0, D["X_Cloud"].I);
+            Assert.Equal("", D["K01000_T_1_1_47"].S);
+            Assert.Equal("", heir["C38"]);
+        }
+
+        [Fact]
         public void MyNumberKeysFollowTheNamesAndClearWhenNothingWasStored()
         {
             Click("新規作成");

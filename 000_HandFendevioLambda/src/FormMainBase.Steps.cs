@@ -337,9 +337,11 @@ namespace Hand.Fendevio.Lambda
             return ChooseDestination();
         }
 
+        /// <summary>Changes where the numbers are kept; leaving the cloud takes its IDs out of the data set.</summary>
         protected void MyNumberDestinationChange()
         {
-            ChooseDestination();
+            bool wasCloud = _dataManager["X_Cloud"].I == 1;
+            if (ChooseDestination() && wasCloud && _dataManager["X_Cloud"].I == 0) DeleteMyNumberIDFromLambda(false);
         }
 
         private bool ChooseDestination()
