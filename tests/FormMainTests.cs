@@ -185,6 +185,21 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void ChoosingAnIndividualOnTheBasicInformationEnablesTheMyNumberMenu()
+        {
+            Click("新規作成");
+            var toolbars = (UltraToolbarsManager)typeof(FormMainBase).GetProperty("Toolbars", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.False(toolbars.Tools["マイナンバー"].SharedProps.Enabled);
+
+            main.ActiveMdiChild.Controls.Find("laRadioButton10", true).OfType<RadioButton>().Single().Checked = true;
+            Application.DoEvents();
+
+            Assert.Equal(1, D["K01000_T_1_1_28"].I);
+            Assert.True(toolbars.Tools["マイナンバー"].SharedProps.Enabled);
+            Assert.NotEqual(System.Drawing.SystemColors.GrayText, Tree.Nodes["MYNUM"].ForeColor);
+        }
+
+        [Fact]
         public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
         {
             Click("新規作成");
