@@ -171,6 +171,16 @@ namespace Infragistics.Win.UltraWinDock
             Controls.Add(control);
             control.BringToFront();
         }
+
+        /// <summary>A size given to the window of a closed pane (by the designer) is the size it opens at.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (Pane != null && Pane.Closed)
+            {
+                Pane.StoreSize();
+            }
+        }
     }
 
     /// <summary>A docked pane holding one control.</summary>
@@ -255,7 +265,7 @@ namespace Infragistics.Win.UltraWinDock
 
         internal void StoreSize()
         {
-            if (!closed && Window.Visible)
+            if (closed || Window.Visible)
             {
                 size = Window.Size;
             }
