@@ -200,6 +200,34 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void F1OnTheBasicInformationOpensTheHelpAtItsPage()
+        {
+            // A viewer of the name ShowHelp looks for first, which writes down what it was started with.
+            string folder = Path.Combine(Path.GetTempPath(), "Shohi31Tests", Guid.NewGuid().ToString("N"));
+            string started = Path.Combine(folder, "started");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "evince"), "#!/bin/sh\necho \"$@\" > " + started + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "evince")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try
+            {
+                Click("新規作成");
+                var kihon = (ContainerControl)main.ActiveMdiChild;
+                Control cell = kihon.ActiveControl;
+                var message = Message.Create(cell.Handle, 0x100, (IntPtr)Keys.F1, IntPtr.Zero);
+                typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cell, new object[] { message });
+
+                for (int i = 0; i < 100 && !File.Exists(started); i++) System.Threading.Thread.Sleep(50);
+                Assert.StartsWith("--page-index=129 ", File.ReadAllText(started));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
         public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
         {
             Click("新規作成");

@@ -52,6 +52,7 @@ namespace Hand.Fendevio.Lambda
         public FormMDIBase()
         {
             AutoScroll = true;
+            KeyPreview = true;
             dummyScrollControl.Size = new Size(1, 1);
             dummyScrollControl.TabStop = false;
             Controls.Add(dummyScrollControl);
