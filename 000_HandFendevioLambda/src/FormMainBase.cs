@@ -127,6 +127,7 @@ namespace Hand.Fendevio.Lambda
             imageList1 = new ImageList(baseComponents);
             imageList2 = new ImageList(baseComponents);
             contextMenuStrip1 = new ContextMenuStrip(baseComponents);
+            FendevioCipher.DialogPasswordInput.HelpPage = GetPasswordDialogHelpPage;
 
             toolbars = new UltraToolbarsManager(baseComponents) { DockWithinContainer = this };
             BuildTools();

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Hand.Fendevio.FendevioCommon2;
+using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.FendevioCipher
 {
@@ -12,6 +13,7 @@ namespace Hand.Fendevio.FendevioCipher
     /// <summary>
     /// Asks for the password of a number file: for an existing file it opens the file with it; for a new file it
     /// takes a password entered twice; in change mode it takes the current and a new password and saves the file.
+    /// F1 opens the help at the page of the dialog's mode.
     /// </summary>
     public class DialogPasswordInput : Form
     {
@@ -37,6 +39,12 @@ namespace Hand.Fendevio.FendevioCipher
             isNew = !change && !File.Exists(file);
 
             Text = isChange ? "パスワードの変更" : "マイナンバーのパスワード";
+            Name = isChange ? "DialogPasswordChange" : isNew ? "DialogPasswordSetting" : "DialogPasswordInput";
+            KeyPreview = true;
+            KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.F1 && HelpPage != null) ShowHelp.ShowPDFHelp(HelpPage(Name));
+            };
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = MaximizeBox = false;
@@ -71,6 +79,9 @@ namespace Hand.Fendevio.FendevioCipher
         }
 
         public event Event_PasswordLog onEvent_PasswordLog;
+
+        /// <summary>The help page of the dialog by its name (set by the main window: its GetPasswordDialogHelpPage).</summary>
+        internal static Func<string, int> HelpPage { get; set; }
 
         private static void AddRow(TableLayoutPanel layout, string caption, TextBox box, ToolTip tips, string tip)
         {
