@@ -70,7 +70,7 @@ namespace Hand.Fendevio.Lambda
             new[] { "ヘルプ", "目次", "バージョン情報", "SystemInfo" },
         };
 
-        private static readonly string[] ToolBar = { "新規作成", "開く", "上書き保存", "-", "印刷プレビュー", "-", "上書き属性の切り替え", "-", "戻る", "次へ", "-", "入力チェック" };
+        private static readonly string[] ToolBar = { "新規作成", "開く", "上書き保存", "-", "印刷プレビュー", "-", "上書き属性の切り替え", "-", "戻る", "次へ", "-", "入力チェック", "マイナンバー状態" };
 
         private static readonly Dictionary<string, string> Captions = new Dictionary<string, string>
         {
@@ -209,7 +209,7 @@ namespace Hand.Fendevio.Lambda
                 popup.SharedProps.Caption = menu[0];
                 tools.Add(popup);
             }
-            foreach (string key in MenuBar.SelectMany(m => m.Skip(1)).Concat(ToolBar).Concat(new[] { "マイナンバー状態" }).Distinct().Where(k => k != "-"))
+            foreach (string key in MenuBar.SelectMany(m => m.Skip(1)).Concat(ToolBar).Distinct().Where(k => k != "-"))
             {
                 ToolBase tool = key == "上書き属性の切り替え" || key == "タブ表示" ? new StateButtonTool(key) : (ToolBase)new ButtonTool(key);
                 string caption;

@@ -104,7 +104,12 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             item.Text = string.IsNullOrEmpty(caption) ? key : caption;
             item.Enabled = enabled;
-            item.Available = visible;
+            if (item.Available != visible)
+            {
+                // Mono's ToolStrip does not lay its items out again when one becomes available.
+                item.Available = visible;
+                item.Owner?.PerformLayout();
+            }
             item.ToolTipText = toolTipText;
             item.Image = image;
             ToolStripMenuItem menuItem = item as ToolStripMenuItem;
