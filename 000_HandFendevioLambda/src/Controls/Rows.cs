@@ -38,10 +38,11 @@ namespace Hand.Fendevio.Lambda.Controls
             get { return Math.Max(1, (AllRows().Length + MaxMeisaiCount - 1) / MaxMeisaiCount); }
         }
 
-        /// <summary>The detail row (of the page) the cursor is on or was last on.</summary>
+        /// <summary>The detail row (of the page) the cursor is on or was last on; after a row was deleted, the one now in its place.</summary>
         public DataRow GetActiveRow()
         {
-            return activeRowIndex < dataRows.Length ? dataRows[activeRowIndex] : null;
+            DataRow[] rows = PageRows();
+            return rows.Length > 0 ? rows[Math.Min(activeRowIndex, rows.Length - 1)] : null;
         }
 
         public int GetActiveRowIndex()
