@@ -261,6 +261,38 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void DeletingAnHeirWithoutANumberLeavesTheOtherHeirsAndTheirKeys()
+        {
+            Click("新規作成");
+            D["X_DataID"].SS = "DATA1";
+            main.TyouhyouShow("H06000_TODOKE", "付表6");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            DataTable heirs = D.T.Tables["H060001"];
+            D.DBRowEdit(heirs.Rows[0], DBEditType.Add);
+            heirs.Rows[0]["C3"] = "山田一郎";
+            heirs.Rows[1]["C3"] = "山田花子";
+            typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false, false });
+            string key = (string)heirs.Rows[1]["C37"];
+            D.CipherD.SetPassword("password1");
+            DataRow number = D.CipherD.T.Tables["NUMBER1"].NewRow();
+            number["data_id"] = "DATA1";
+            number["mynumber_id"] = key;
+            number["name"] = "山田花子";
+            number["mynumber"] = "123456789018";
+            D.CipherD.T.Tables["NUMBER1"].Rows.Add(number);
+            D.CipherD.Save(D.CipherD.GetFilePath("DATA1"));
+            screen.ReDraw();
+
+            screen.MoveFieldNo("H06000_D_1_C3", 0);
+            Click("行の削除");
+
+            DataRow heir = heirs.Select("").Single();
+            Assert.Equal("山田花子", heir["C3"]);
+            Assert.Equal(key, heir["C37"]);
+            Assert.Equal(new[] { heir }, ((Rows)screen.Row).DataRows);
+        }
+
+        [Fact]
         public void InputCheckListsAMissingRequiredFieldAndJumpsToIt()
         {
             Click("新規作成");

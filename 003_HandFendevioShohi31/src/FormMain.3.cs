@@ -840,14 +840,14 @@ namespace Hand.Fendevio.Shohi31
                             }//if
                         }//if
 
-                        _dataManager.DBRowEdit(mdi_.GetActiveRow(), DBEditType.Delete);
-
-                        // The active row is read again after the delete, so C37 is cleared on
-                        // whichever row is active afterwards.
+                        // C37 is cleared on the row being deleted, before the delete; afterwards
+                        // the active row is the next heir, whose key must stay.
                         if (!string.IsNullOrEmpty(mdi_.GetActiveRow()["C37"].ToString()))
                         {
                             mdi_.GetActiveRow()["C37"] = "";
                         }//if
+
+                        _dataManager.DBRowEdit(mdi_.GetActiveRow(), DBEditType.Delete);
 
                         if (mdi_.Parent.Parent is FormMainBase)
                         {
