@@ -761,7 +761,7 @@ namespace Hand.Fendevio.Shohi31
                                         // with an ID but no stored number can still be inserted.
                                         if (mynumberRow[4].ToString().Length > 0)
                                         {
-                                            messageManagerKobetu.MessageShow("SHOHI010");
+                                            messageManagerKobetu.MessageShow("SHOHI011");
                                             return;
                                         }//if
                                     }//if
@@ -828,11 +828,11 @@ namespace Hand.Fendevio.Shohi31
                                     {
                                         mynumberRow = _dataManager.CipherD.T.Tables["NUMBER1"].Select(s)[0];
                                         // A number stored under this ID blocks the delete and
-                                        // shows SHOHI011; otherwise the row is deleted and its ID
+                                        // shows SHOHI010; otherwise the row is deleted and its ID
                                         // cleared.
                                         if (mynumberRow[4].ToString().Length > 0)
                                         {
-                                            messageManagerKobetu.MessageShow("SHOHI011");
+                                            messageManagerKobetu.MessageShow("SHOHI010");
                                             return;
                                         }//if
                                     }//if
