@@ -291,6 +291,49 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void ChoosingAnIndividualOnTheBasicInformationEnablesTheMyNumberMenu()
+        {
+            Click("新規作成");
+            var toolbars = (UltraToolbarsManager)typeof(FormMainBase).GetProperty("Toolbars", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.False(toolbars.Tools["マイナンバー"].SharedProps.Enabled);
+
+            main.ActiveMdiChild.Controls.Find("laRadioButton10", true).OfType<RadioButton>().Single().Checked = true;
+            Application.DoEvents();
+
+            Assert.Equal(1, D["K01000_T_1_1_28"].I);
+            Assert.True(toolbars.Tools["マイナンバー"].SharedProps.Enabled);
+            Assert.NotEqual(System.Drawing.SystemColors.GrayText, Tree.Nodes["MYNUM"].ForeColor);
+        }
+
+        [Fact]
+        public void F1OnTheBasicInformationOpensTheHelpAtItsPage()
+        {
+            // A viewer of the name ShowHelp looks for first, which writes down what it was started with.
+            string folder = Path.Combine(Path.GetTempPath(), "Shohi31Tests", Guid.NewGuid().ToString("N"));
+            string started = Path.Combine(folder, "started");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "evince"), "#!/bin/sh\necho \"$@\" > " + started + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "evince")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+            try
+            {
+                Click("新規作成");
+                var kihon = (ContainerControl)main.ActiveMdiChild;
+                Control cell = kihon.ActiveControl;
+                var message = Message.Create(cell.Handle, 0x100, (IntPtr)Keys.F1, IntPtr.Zero);
+                typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cell, new object[] { message });
+
+                for (int i = 0; i < 100 && !File.Exists(started); i++) System.Threading.Thread.Sleep(50);
+                Assert.StartsWith("--page-index=129 ", File.ReadAllText(started));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
         public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
         {
             Click("新規作成");
@@ -321,6 +364,38 @@ namespace Shohi31.Tests
             heirs.Rows[0]["C37"] = "";
             Click("行の中間挿入");
             Assert.Equal(2, heirs.Select("").Length);
+        }
+
+        [Fact]
+        public void DeletingAnHeirWithoutANumberLeavesTheOtherHeirsAndTheirKeys()
+        {
+            Click("新規作成");
+            D["X_DataID"].SS = "DATA1";
+            main.TyouhyouShow("H06000_TODOKE", "付表6");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            DataTable heirs = D.T.Tables["H060001"];
+            D.DBRowEdit(heirs.Rows[0], DBEditType.Add);
+            heirs.Rows[0]["C3"] = "山田一郎";
+            heirs.Rows[1]["C3"] = "山田花子";
+            typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false, false });
+            string key = (string)heirs.Rows[1]["C37"];
+            D.CipherD.SetPassword("password1");
+            DataRow number = D.CipherD.T.Tables["NUMBER1"].NewRow();
+            number["data_id"] = "DATA1";
+            number["mynumber_id"] = key;
+            number["name"] = "山田花子";
+            number["mynumber"] = "123456789018";
+            D.CipherD.T.Tables["NUMBER1"].Rows.Add(number);
+            D.CipherD.Save(D.CipherD.GetFilePath("DATA1"));
+            screen.ReDraw();
+
+            screen.MoveFieldNo("H06000_D_1_C3", 0);
+            Click("行の削除");
+
+            DataRow heir = heirs.Select("").Single();
+            Assert.Equal("山田花子", heir["C3"]);
+            Assert.Equal(key, heir["C37"]);
+            Assert.Equal(new[] { heir }, ((Rows)screen.Row).DataRows);
         }
 
         [Fact]

@@ -761,7 +761,7 @@ namespace Hand.Fendevio.Shohi31
                                         // with an ID but no stored number can still be inserted.
                                         if (mynumberRow[4].ToString().Length > 0)
                                         {
-                                            messageManagerKobetu.MessageShow("SHOHI010");
+                                            messageManagerKobetu.MessageShow("SHOHI011");
                                             return;
                                         }//if
                                     }//if
@@ -828,11 +828,11 @@ namespace Hand.Fendevio.Shohi31
                                     {
                                         mynumberRow = _dataManager.CipherD.T.Tables["NUMBER1"].Select(s)[0];
                                         // A number stored under this ID blocks the delete and
-                                        // shows SHOHI011; otherwise the row is deleted and its ID
+                                        // shows SHOHI010; otherwise the row is deleted and its ID
                                         // cleared.
                                         if (mynumberRow[4].ToString().Length > 0)
                                         {
-                                            messageManagerKobetu.MessageShow("SHOHI011");
+                                            messageManagerKobetu.MessageShow("SHOHI010");
                                             return;
                                         }//if
                                     }//if
@@ -840,14 +840,14 @@ namespace Hand.Fendevio.Shohi31
                             }//if
                         }//if
 
-                        _dataManager.DBRowEdit(mdi_.GetActiveRow(), DBEditType.Delete);
-
-                        // The active row is read again after the delete, so C37 is cleared on
-                        // whichever row is active afterwards.
+                        // C37 is cleared on the row being deleted, before the delete; afterwards
+                        // the active row is the next heir, whose key must stay.
                         if (!string.IsNullOrEmpty(mdi_.GetActiveRow()["C37"].ToString()))
                         {
                             mdi_.GetActiveRow()["C37"] = "";
                         }//if
+
+                        _dataManager.DBRowEdit(mdi_.GetActiveRow(), DBEditType.Delete);
 
                         if (mdi_.Parent.Parent is FormMainBase)
                         {
