@@ -88,6 +88,19 @@ namespace Shohi31.Tests
             timer.Start();
         }
 
+        /// <summary>Opens the data set through the main window's 開く and its FormOpen dialog.</summary>
+        private void Open(string path)
+        {
+            Answer(form =>
+            {
+                var open = form as FormOpen;
+                if (open == null) return false;
+                open.DataList.Select(path);
+                return Press("buttonOpen")(form);
+            });
+            Click("開く");
+        }
+
         private static Func<Form, bool> Press(string button)
         {
             return form =>
@@ -137,14 +150,7 @@ namespace Shohi31.Tests
             Assert.True(File.Exists(path));
             Assert.False(D.Modified);
 
-            Answer(form =>
-            {
-                var open = form as FormOpen;
-                if (open == null) return false;
-                open.DataList.Select(path);
-                return Press("buttonOpen")(form);
-            });
-            Click("開く");
+            Open(path);
 
             Assert.Equal("山田商事", D["K01000_T_1_1_9"].S);
             Assert.Equal("山田商事", D["X_NOZEISHANM"].S);
@@ -165,14 +171,7 @@ namespace Shohi31.Tests
             string path = Path.Combine(ConfigManager.GetInstance().Setting.DataDirectory, "old" + DataManager.FileExtension);
             old.Save(path);
 
-            Answer(form =>
-            {
-                var open = form as FormOpen;
-                if (open == null) return false;
-                open.DataList.Select(path);
-                return Press("buttonOpen")(form);
-            });
-            Click("開く");
+            Open(path);
 
             Assert.Equal("K01000_KIHON", main.ActiveMdiChild.Name);
             DataRow row = D.T.Tables["M003811"].Rows.Cast<DataRow>().Single();
@@ -272,14 +271,7 @@ namespace Shohi31.Tests
             Click("修正申告データ作成");
             string amended = created.Single();
 
-            Answer(form =>
-            {
-                var open = form as FormOpen;
-                if (open == null) return false;
-                open.DataList.Select(amended);
-                return Press("buttonOpen")(form);
-            });
-            Click("開く");
+            Open(amended);
 
             Assert.Equal(3, D["X_SHINKOKUKBNkubunCD"].I);
             Assert.Equal(780000M, D["S31000_T_1_1_13"].C);
