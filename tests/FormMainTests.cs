@@ -325,6 +325,22 @@ namespace Shohi31.Tests
             }
         }
 
+        /// <summary>Gives the heirs their keys (SetMyNumberKey) and keeps a number for this one in the encrypted file; its key.</summary>
+        private string StoreNumberOfHeir(DataRow heir)
+        {
+            typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false, false });
+            string key = (string)heir["C37"];
+            D.CipherD.SetPassword("password1");
+            DataRow number = D.CipherD.T.Tables["NUMBER1"].NewRow();
+            number["data_id"] = D["X_DataID"].S;
+            number["mynumber_id"] = key;
+            number["name"] = heir["C3"];
+            number["mynumber"] = "123456789018";
+            D.CipherD.T.Tables["NUMBER1"].Rows.Add(number);
+            D.CipherD.Save(D.CipherD.GetFilePath(D["X_DataID"].S));
+            return key;
+        }
+
         [Fact]
         public void RowEditOfHeirsKeepsARowWhoseNumberIsStored()
         {
@@ -336,17 +352,8 @@ namespace Shohi31.Tests
             heirs.Rows[0]["C3"] = "山田花子";
 
             // A key is given to the named heir, and the number kept for it in the encrypted file.
-            typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false, false });
-            string key = (string)heirs.Rows[0]["C37"];
+            string key = StoreNumberOfHeir(heirs.Rows[0]);
             Assert.NotEqual("", key);
-            D.CipherD.SetPassword("password1");
-            DataRow number = D.CipherD.T.Tables["NUMBER1"].NewRow();
-            number["data_id"] = "DATA1";
-            number["mynumber_id"] = key;
-            number["name"] = "山田花子";
-            number["mynumber"] = "123456789018";
-            D.CipherD.T.Tables["NUMBER1"].Rows.Add(number);
-            D.CipherD.Save(D.CipherD.GetFilePath("DATA1"));
 
             screen.MoveFieldNo("H06000_D_1_C3", 0);
             Answer(Press("SHOHIOK"));
@@ -369,16 +376,7 @@ namespace Shohi31.Tests
             D.DBRowEdit(heirs.Rows[0], DBEditType.Add);
             heirs.Rows[0]["C3"] = "山田一郎";
             heirs.Rows[1]["C3"] = "山田花子";
-            typeof(FormMain).GetMethod("SetMyNumberKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { false, false });
-            string key = (string)heirs.Rows[1]["C37"];
-            D.CipherD.SetPassword("password1");
-            DataRow number = D.CipherD.T.Tables["NUMBER1"].NewRow();
-            number["data_id"] = "DATA1";
-            number["mynumber_id"] = key;
-            number["name"] = "山田花子";
-            number["mynumber"] = "123456789018";
-            D.CipherD.T.Tables["NUMBER1"].Rows.Add(number);
-            D.CipherD.Save(D.CipherD.GetFilePath("DATA1"));
+            string key = StoreNumberOfHeir(heirs.Rows[1]);
             screen.ReDraw();
 
             screen.MoveFieldNo("H06000_D_1_C3", 0);
