@@ -283,6 +283,51 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void InterimPeriodMarkedInColumn7KeepsItsAmounts()
+        {
+            Click("新規作成");
+            D["X_KAZEIKIKANFROMyy"].S = "6";
+            D["K01000_T_3_1_9"].S = "12";
+            D["K01000_T_3_1_12"].S = "6";
+            D["K01000_T_3_1_10"].S = "1200000";
+            main.TyouhyouShow("M16000_SINKOKU", "予定申告の計算表");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            Assert.Equal(600000M, D["M16000_T_1_1_8"].C);
+
+            screen.MoveFieldNo("M16000_T_1_1_7", 0);
+            ((TextBox)screen.Row.Editor).Text = "1";
+            screen.Row.EndEdit();
+            D["K01000_T_3_1_10"].S = "2400000";
+            Assert.Equal(1200000M, D["S03000_T_1_1_20"].C);
+            Assert.Equal(600000M, D["M16000_T_1_1_8"].C);
+
+            screen.MoveFieldNo("M16000_T_1_1_7", 0);
+            ((TextBox)screen.Row.Editor).Text = "0";
+            screen.Row.EndEdit();
+            Assert.Equal(1200000M, D["M16000_T_1_1_8"].C);
+            Assert.Equal(D["S03000_T_1_1_21"].C, D["M16000_T_1_1_9"].C);
+        }
+
+        [Fact]
+        public void AttachmentChosenOnTheTaxAccountantsFormSetsItsCaptionsAndCodes()
+        {
+            Click("新規作成");
+            main.TyouhyouShow("KZTMP1_KIHON", "課税計算書（付表）");
+            var screen = (FormMDIBase)main.ActiveMdiChild;
+            screen.MoveFieldNo("KZTMP1_T_6_1_1", 0);
+            ((TextBox)screen.Row.Editor).Text = "１　自ら作成記入した帳簿書類に記載されている事項";
+            screen.Row.EndEdit();
+            Assert.Equal("帳簿書類の名称", D["KZTMP1_T_6_1_2"].S);
+            Assert.Equal(1, D["KZTMP1_T_8_1_1"].I);
+
+            screen.MoveFieldNo("KZTMP1_T_6_1_1", 0);
+            ((TextBox)screen.Row.Editor).Text = "１ 自ら作成記入した帳簿書類に記載されている事項";
+            screen.Row.EndEdit();
+            Assert.Equal("", D["KZTMP1_T_6_1_2"].S);
+            Assert.Equal(0, D["KZTMP1_T_8_1_1"].I);
+        }
+
+        [Fact]
         public void ChoosingAnIndividualOnTheBasicInformationEnablesTheMyNumberMenu()
         {
             Click("新規作成");
