@@ -231,9 +231,7 @@ namespace Shohi31.Tests
             var screen = (FormMDIBase)main.ActiveMdiChild;
             Assert.Equal(FieldAttribute.UpdatedByCalc, D["H01100_T_1_3_2"].A);
 
-            screen.MoveFieldNo("H01100_T_1_3_2", 0);
-            ((TextBox)screen.Row.Editor).Text = "780000";
-            screen.Row.EndEdit();
+            ScreenTests.Type(screen, "H01100_T_1_3_2", "780000");
             Assert.Equal(FieldAttribute.UpdatedByUser, D["H01100_T_1_3_2"].A);
             Assert.Equal(780000M, D["H01100_T_1_3_2"].C);
             Assert.Equal(780000M, D["H01100_T_1_4_2"].C);
@@ -278,8 +276,7 @@ namespace Shohi31.Tests
             Assert.Equal(0M, D["S31000_T_1_1_14"].C);
             main.TyouhyouShow("S31000_SINKOKU", "申告書");
             var screen = (FormMDIBase)main.ActiveMdiChild;
-            screen.MoveFieldNo("S31000_T_1_1_13", 0);
-            Assert.False(((TextBox)screen.Row.Editor).ReadOnly);
+            Assert.False(ScreenTests.Box(screen, "S31000_T_1_1_13").ReadOnly);
         }
 
         [Fact]
@@ -294,16 +291,12 @@ namespace Shohi31.Tests
             var screen = (FormMDIBase)main.ActiveMdiChild;
             Assert.Equal(600000M, D["M16000_T_1_1_8"].C);
 
-            screen.MoveFieldNo("M16000_T_1_1_7", 0);
-            ((TextBox)screen.Row.Editor).Text = "1";
-            screen.Row.EndEdit();
+            ScreenTests.Type(screen, "M16000_T_1_1_7", "1");
             D["K01000_T_3_1_10"].S = "2400000";
             Assert.Equal(1200000M, D["S03000_T_1_1_20"].C);
             Assert.Equal(600000M, D["M16000_T_1_1_8"].C);
 
-            screen.MoveFieldNo("M16000_T_1_1_7", 0);
-            ((TextBox)screen.Row.Editor).Text = "0";
-            screen.Row.EndEdit();
+            ScreenTests.Type(screen, "M16000_T_1_1_7", "0");
             Assert.Equal(1200000M, D["M16000_T_1_1_8"].C);
             Assert.Equal(D["S03000_T_1_1_21"].C, D["M16000_T_1_1_9"].C);
         }
@@ -314,15 +307,11 @@ namespace Shohi31.Tests
             Click("新規作成");
             main.TyouhyouShow("KZTMP1_KIHON", "課税計算書（付表）");
             var screen = (FormMDIBase)main.ActiveMdiChild;
-            screen.MoveFieldNo("KZTMP1_T_6_1_1", 0);
-            ((TextBox)screen.Row.Editor).Text = "１　自ら作成記入した帳簿書類に記載されている事項";
-            screen.Row.EndEdit();
+            ScreenTests.Type(screen, "KZTMP1_T_6_1_1", "１　自ら作成記入した帳簿書類に記載されている事項");
             Assert.Equal("帳簿書類の名称", D["KZTMP1_T_6_1_2"].S);
             Assert.Equal(1, D["KZTMP1_T_8_1_1"].I);
 
-            screen.MoveFieldNo("KZTMP1_T_6_1_1", 0);
-            ((TextBox)screen.Row.Editor).Text = "１ 自ら作成記入した帳簿書類に記載されている事項";
-            screen.Row.EndEdit();
+            ScreenTests.Type(screen, "KZTMP1_T_6_1_1", "１ 自ら作成記入した帳簿書類に記載されている事項");
             Assert.Equal("", D["KZTMP1_T_6_1_2"].S);
             Assert.Equal(0, D["KZTMP1_T_8_1_1"].I);
         }

@@ -29,14 +29,14 @@ namespace Shohi31.Tests
             return screen;
         }
 
-        private static TextBox Box(FormMDIBase screen, string fno, int row = 0)
+        internal static TextBox Box(FormMDIBase screen, string fno, int row = 0)
         {
             screen.MoveFieldNo(fno, row);
             return (TextBox)screen.Row.Editor;
         }
 
         /// <summary>Types the text into the field's cell and leaves it.</summary>
-        private static void Type(FormMDIBase screen, string fno, string text, int row = 0)
+        internal static void Type(FormMDIBase screen, string fno, string text, int row = 0)
         {
             Box(screen, fno, row).Text = text;
             screen.Row.EndEdit();
