@@ -568,7 +568,7 @@ namespace Hand.Fendevio.FendevioShared31
 					#region 法定添付書類等
 					case "DSOUFU":
                         Dictionary<string, String> DSOUFU_Filter = new Dictionary<string, string>();
-                        DSOUFU_Filter.Add("DSOUFU_1_1_5", "税務署長");
+                        DSOUFU_Filter.Add("DSOUFU_T_1_1_5", "税務署長");
 
                         return dm_.IsExistHashData(ID_, DSOUFU_Filter);
 					
@@ -1551,7 +1551,7 @@ namespace Hand.Fendevio.FendevioShared31
                     if (column.ColumnName[0] == 'C')
                     {
                         if (column.DataType.Equals(typeof(Int16)) || column.DataType.Equals(typeof(int)) || column.DataType.Equals(typeof(long)))
-                            isExists = !rows[i2 - 1][column.ColumnName].Equals(0);
+                            isExists = !rows[i2 - 1][column.ColumnName].Equals(Convert.ChangeType(0, column.DataType));
                         else if(column.DataType.Equals(typeof(decimal)))
                             isExists = !rows[i2 - 1][column.ColumnName].Equals( new decimal( 0 ));
                         else if (column.DataType.Equals(typeof(string)))
