@@ -353,7 +353,7 @@ namespace Hand.Fendevio.Shohi31
                     // over 12 only when 13 is zero or negative. A positive 13 zeroes it instead,
                     // so 14 and 15 are never both nonzero on this branch. Example: 11 = 7800, 12 =
                     // 0 gives 13 = -7800 and 14 = 2200.
-                    D["H01100_T_1_3_14"].C = Lambda.Utility.RoundDown((D["H01100_T_1_3_11"].C-D["H01100_T_1_3_12"].C) * 22/78, 0);
+                    D["H01100_T_1_3_14"].C = Hand.Fendevio.Lambda.Utility.NegativeToZero(Lambda.Utility.RoundDown((D["H01100_T_1_3_11"].C-D["H01100_T_1_3_12"].C) * 22/78, 0));
                 }
             }
 
