@@ -136,9 +136,10 @@ namespace Hand.Fendevio.Shohi31 {
                 SetFieldAttribute(D["M02000_T_4_1_3"], FieldAttribute.Protect);
             }
 
-            // These inputs are cleared to zero on every run, after their edit state was set above,
-            // so every figure below that depends on them starts from zero whatever the user typed;
+            // These inputs are cleared to zero only while the edit states above protect them,
+            // so a figure below that depends on a protected input starts from zero;
             // the _9, _11 and _12 columns are not cleared and still carry their entered values.
+            if (D["K01000_T_1_1_27"].C == 1) {
             D["M02000_T_2_1_1"].C = 0;
             D["M02000_T_2_2_1"].C = 0;
             D["M02000_T_2_3_1"].C = 0;
@@ -162,13 +163,18 @@ namespace Hand.Fendevio.Shohi31 {
             D["M02000_T_2_1_8"].C = 0;
             D["M02000_T_2_2_8"].C = 0;
             D["M02000_T_2_3_8"].C = 0;
+            }
 
-            D["M02000_T_5_1_1"].C = 0;
-            D["M02000_T_5_2_1"].C = 0;
-            D["M02000_T_5_3_1"].C = 0;
+            if (D["K01000_T_1_1_39"].C == 0) {
+                D["M02000_T_5_1_1"].C = 0;
+                D["M02000_T_5_2_1"].C = 0;
+                D["M02000_T_5_3_1"].C = 0;
+            }
 
-            D["M02000_T_4_1_2"].C = 0;
-            D["M02000_T_4_1_3"].C = 0;
+            if (D["M02000_T_4_1_1"].C != 1) {
+                D["M02000_T_4_1_2"].C = 0;
+                D["M02000_T_4_1_3"].C = 0;
+            }
 
             // The totals have to be summed before the tax lines below, because those read the _4
             // column.
