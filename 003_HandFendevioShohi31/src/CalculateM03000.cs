@@ -143,8 +143,11 @@ namespace Hand.Fendevio.Shohi31
 			}
 
 			// Entry amounts in columns 1 and 2, rows 1-10 and 19-20, are reset to zero on every
-			// pass. They are zero by the time the totals below read them. Rows 13-17 and 21 are
-			// not cleared here and keep whatever value they already hold.
+			// pass when the K01000 flag is 1, where they are not inputable. Otherwise they keep
+			// the entered values. Rows 13-17 and 21 are not cleared here and keep whatever value
+			// they already hold.
+			if (D["K01000_T_1_1_27"].C == 1)
+			{
 			D["M03000_T_2_1_1"].C									= 0;
 			D["M03000_T_2_1_3"].C									= 0;
 			D["M03000_T_2_1_5"].C									= 0;
@@ -172,6 +175,7 @@ namespace Hand.Fendevio.Shohi31
 			D["M03000_T_2_2_8"].C									= 0;
 			D["M03000_T_2_2_10"].C									= 0;
 			D["M03000_T_2_2_20"].C									= 0;
+			}
 
 			// When T_1_1_1 is zero, the six amounts are summed first and then converted once,
 			// rounding down to whole units. For example, 1030 / 1.03 = 1000, and 1000 / 1.03 =
