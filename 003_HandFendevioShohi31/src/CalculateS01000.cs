@@ -375,9 +375,9 @@ namespace Hand.Fendevio.Shohi31 {
 
 
 
-            D["S01000_T_6_1_2"].S = "";
+            if (D["S01000_T_6_1_2"].A == FieldAttribute.Disable) { D["S01000_T_6_1_2"].S = ""; }
 
-            D["S01000_T_6_1_3"].S = "";
+            if (D["S01000_T_6_1_3"].A == FieldAttribute.Disable) { D["S01000_T_6_1_3"].S = ""; }
             // This maps the institution-type text to a numeric code. Text that matches no case
             // leaves S01000_T_6_1_4 unchanged.
             switch (D["S01000_T_6_1_3"].S) {
@@ -411,9 +411,9 @@ namespace Hand.Fendevio.Shohi31 {
             }
 
 
-            D["S01000_T_6_1_5"].S = "";
+            if (D["S01000_T_6_1_5"].A == FieldAttribute.Disable) { D["S01000_T_6_1_5"].S = ""; }
 
-            D["S01000_T_6_1_6"].S = "";
+            if (D["S01000_T_6_1_6"].A == FieldAttribute.Disable) { D["S01000_T_6_1_6"].S = ""; }
             // This maps the branch-type text to a code. "上記以外" maps to 9, not 6, and unmatched
             // text leaves S01000_T_6_1_7 unchanged.
             switch (D["S01000_T_6_1_6"].S) {
@@ -448,7 +448,7 @@ namespace Hand.Fendevio.Shohi31 {
 
             }
 
-            D["S01000_T_6_1_8"].S = "";
+            if (D["S01000_T_6_1_8"].A == FieldAttribute.Disable) { D["S01000_T_6_1_8"].S = ""; }
             // This maps the deposit-type text to a code. "その他" maps to 9, and unmatched text
             // leaves S01000_T_6_1_9 unchanged.
             switch (D["S01000_T_6_1_8"].S) {
@@ -495,13 +495,13 @@ namespace Hand.Fendevio.Shohi31 {
 
             }
 
-            D["S01000_T_6_1_10"].S = "";
+            if (D["S01000_T_6_1_10"].A == FieldAttribute.Disable) { D["S01000_T_6_1_10"].S = ""; }
 
-            D["S01000_T_6_1_11"].S = "";
+            if (D["S01000_T_6_1_11"].A == FieldAttribute.Disable) { D["S01000_T_6_1_11"].S = ""; }
 
-            D["S01000_T_6_1_12"].S = "";
+            if (D["S01000_T_6_1_12"].A == FieldAttribute.Disable) { D["S01000_T_6_1_12"].S = ""; }
 
-            D["S01000_T_6_1_13"].S = "";
+            if (D["S01000_T_6_1_13"].A == FieldAttribute.Disable) { D["S01000_T_6_1_13"].S = ""; }
 
             // When K01000_T_1_1_31 is 0 the result is "非" and the division below is not evaluated.
             if (D["K01000_T_1_1_31"].I == 0) {
