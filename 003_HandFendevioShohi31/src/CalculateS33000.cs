@@ -276,10 +276,10 @@ namespace Hand.Fendevio.Shohi31
                 D["S33000_T_6_1_10"].A = Lambda.FieldAttribute.N;
             }
 
-            // The name fields are blanked just before each switch, so every switch matches the
-            // empty case and each code field is set to "0".
-            D["S33000_T_6_1_2"].S = "";
-            D["S33000_T_6_1_3"].S = "";
+            // Name fields of locked entries are blanked just before each switch, so their code
+            // fields are set to "0".
+            if (D["S33000_T_6_1_2"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_2"].S = "";
+            if (D["S33000_T_6_1_3"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_3"].S = "";
             switch (D["S33000_T_6_1_3"].S)
             {
                 case "": D["S33000_T_6_1_4"].S = "0"; break;
@@ -290,8 +290,8 @@ namespace Hand.Fendevio.Shohi31
                 case "漁協": D["S33000_T_6_1_4"].S = "5"; break;
             }
 
-            D["S33000_T_6_1_5"].S = "";
-            D["S33000_T_6_1_6"].S = "";
+            if (D["S33000_T_6_1_5"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_5"].S = "";
+            if (D["S33000_T_6_1_6"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_6"].S = "";
             switch (D["S33000_T_6_1_6"].S)
             {
                 case "": D["S33000_T_6_1_7"].S = "0"; break;
@@ -303,7 +303,7 @@ namespace Hand.Fendevio.Shohi31
                 case "上記以外": D["S33000_T_6_1_7"].S = "9"; break;
             }
 
-            D["S33000_T_6_1_8"].S = "";
+            if (D["S33000_T_6_1_8"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_8"].S = "";
             switch (D["S33000_T_6_1_8"].S)
             {
                 case "": D["S33000_T_6_1_9"].S = "0"; break;
@@ -316,10 +316,10 @@ namespace Hand.Fendevio.Shohi31
                 case "その他": D["S33000_T_6_1_9"].S = "9"; break;
             }
 
-            D["S33000_T_6_1_10"].S = "";
-            D["S33000_T_6_1_11"].S = "";
-            D["S33000_T_6_1_12"].S = "";
-            D["S33000_T_6_1_13"].S = "";
+            if (D["S33000_T_6_1_10"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_10"].S = "";
+            if (D["S33000_T_6_1_11"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_11"].S = "";
+            if (D["S33000_T_6_1_12"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_12"].S = "";
+            if (D["S33000_T_6_1_13"].A == Lambda.FieldAttribute.N) D["S33000_T_6_1_13"].S = "";
 
             // The checks run in a fixed order. Each early return leaves K01000_T_1_2_36 set by the
             // first case that matches, or unchanged when simplified taxation is not chosen.
