@@ -427,7 +427,10 @@ namespace Hand.Fendevio.Shohi31
             {
                 throw;
             }
-            _dataManager.InvokeEvent = true;
+            finally
+            {
+                _dataManager.InvokeEvent = true;
+            }
         }
         #endregion
         #region "SCHEMACHECK"
