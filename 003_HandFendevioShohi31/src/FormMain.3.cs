@@ -1167,7 +1167,8 @@ namespace Hand.Fendevio.Shohi31
             culture.DateTimeFormat.Calendar = new GregorianCalendar();
 
             DateTime dateTime = DateTime.MinValue;
-            if (DateTime.TryParse(date_, culture, DateTimeStyles.None, out dateTime))
+            if (DateTime.TryParseExact(date_, "yyyyMMdd", culture, DateTimeStyles.None, out dateTime) ||
+                DateTime.TryParse(date_, culture, DateTimeStyles.None, out dateTime))
             {
                 return dateTime;
             }
