@@ -334,14 +334,20 @@ namespace Hand.Fendevio.Shohi31
             {
                 // In the management menu this mode adds nothing.
                 if (MenuType == menuType.管理)
+                {
+                    _dataManager.InvokeEvent = true;
                     return fakeBirthDay;
+                }
 
                 // H06000 and H06001 check the 付表 rows. Every other form checks the representative.
                 if (!(id_ == "H06000" || id_ == "H06001"))
                 {
                     if (_dataManager["K01000_T_1_1_12"].S == ""
                         && _dataManager["K01000_T_1_1_47"].S == "")
+                    {
+                        _dataManager.InvokeEvent = true;
                         return fakeBirthDay;
+                    }
                     r = dtMyNumber.NewRow();
                     try
                     {
@@ -585,9 +591,10 @@ namespace Hand.Fendevio.Shohi31
         public override void SetDataFromLambdaToMyNumberData()
         {
             _dataManager.InvokeEvent = false;
-            // Runs only when NUMBER1 has no row that already pairs the representative's cloud ID
-            // with its local ID. If such a pair exists, nothing is done for the representative.
-            if (_dataManager.CipherD.T.Tables["NUMBER1"].Select("mynumber_id_cloud = '"
+            // Runs only when the representative has a cloud ID and NUMBER1 has no row that already
+            // pairs it with its local ID. Otherwise nothing is done for the representative.
+            if (_dataManager["K01000_T_1_1_47"].S != ""
+                && _dataManager.CipherD.T.Tables["NUMBER1"].Select("mynumber_id_cloud = '"
                 + _dataManager["K01000_T_1_1_47"].S + "' AND mynumber_id = '"
                 + _dataManager["K01000_T_1_1_43"].S + "'").Length == 0)
             {
