@@ -950,11 +950,11 @@ namespace Hand.Fendevio.Shohi31
             }
             finally
             {
-                // This expects the grid to have at least one row, since it reads row 0 without a
-                // check.
-                Infragistics.Win.UltraWinDataSource.UltraDataRow grid1Row = mynumberGrid1.Uds.Rows[0];
+                // The grid has no rows when the owner name is blank, so row 0 is read only when it
+                // exists.
+                Infragistics.Win.UltraWinDataSource.UltraDataRow grid1Row = mynumberGrid1.Uds.Rows.Count > 0 ? mynumberGrid1.Uds.Rows[0] : null;
                 //マイナンバーがからの場合
-                if (grid1Row.GetCellValue("Number").ToString() == "")
+                if (grid1Row != null && grid1Row.GetCellValue("Number").ToString() == "")
                 {
                     //KEYを書き戻す
                     D["K01000_T_1_1_43"].SS = grid1Row.GetCellValue("Key").ToString();
