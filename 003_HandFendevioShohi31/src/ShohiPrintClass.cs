@@ -559,7 +559,7 @@ namespace Hand.Fendevio.Shohi31
                             // past the end.
                             if (recno_ < DataRows[stt_no].Length)
                             {
-                                if ((string)DataRows[stt_no][recno_]["C37"] != string.Empty)
+                                if (DataRows[stt_no][recno_]["C37"].ToString() != string.Empty)
                                 {
                                     outrec_.Text[0] = "************";
                                 }
