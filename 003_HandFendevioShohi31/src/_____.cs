@@ -284,7 +284,7 @@ namespace Hand.Fendevio.Shohi31
                 if ((((D["X_KAZEIKIKANTOera"].C == 4M) && (D["X_KAZEIKIKANTOyy"].C == 31M)) && (D["X_KAZEIKIKANTOmm"].C <= 3M))
                     || (((D["X_KAZEIKIKANTOera"].C == 4M) && (D["X_KAZEIKIKANTOyy"].C == 31M)) && ((D["X_KAZEIKIKANTOmm"].C == 4M) && (D["X_KAZEIKIKANTOdd"].C <= 30M))))
                 {
-                    D["K01000_T_2_1_4"].C = D["X_KAZEIKIKANTOyy"].C - 30M;
+                    D["K01000_T_2_1_4"].C = (D["X_KAZEIKIKANTOmm"].C <= 3M) ? D["X_KAZEIKIKANTOyy"].C : (D["X_KAZEIKIKANTOyy"].C - 30M);
                 }
                 else
                 {
