@@ -227,7 +227,7 @@ namespace Hand.Fendevio.Shohi31
                 if (D["H04100_T_1_3_13"].C > 0)
                     D["H04100_T_1_3_14"].C = 0;
                 else
-                    D["H04100_T_1_3_14"].C = Utility.RoundDown((D["H04100_T_1_3_11"].C - D["H04100_T_1_3_12"].C) * 22 / 78, 0);
+                    D["H04100_T_1_3_14"].C = Utility.NegativeToZero(Utility.RoundDown((D["H04100_T_1_3_11"].C - D["H04100_T_1_3_12"].C) * 22 / 78, 0));
             }
 
             D["H04100_T_1_4_14"].C = D["H04100_T_1_1_14"].C + D["H04100_T_1_3_14"].C;
