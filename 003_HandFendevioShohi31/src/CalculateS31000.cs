@@ -269,10 +269,10 @@ namespace Hand.Fendevio.Shohi31
                 D["S31000_T_6_1_10"].A = Hand.Fendevio.Lambda.FieldAttribute.Normal;
             }
             // '金融機関名
-            D["S31000_T_6_1_2"].S = "";
+            if (D["S31000_T_6_1_2"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_2"].S = "";
 
             // '金融機関の種類（選択）
-            D["S31000_T_6_1_3"].S = "";
+            if (D["S31000_T_6_1_3"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_3"].S = "";
             // This maps the institution type to a one-digit code, with the empty choice giving
             // "0". Any value not listed leaves T_6_1_4 unchanged.
             switch (D["S31000_T_6_1_3"].S)
@@ -297,10 +297,10 @@ namespace Hand.Fendevio.Shohi31
                     break;
             }
             // '本支店名
-            D["S31000_T_6_1_5"].S = "";
+            if (D["S31000_T_6_1_5"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_5"].S = "";
 
             // '種別
-            D["S31000_T_6_1_6"].S = "";
+            if (D["S31000_T_6_1_6"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_6"].S = "";
             // This maps the branch type to its code. "上記以外" maps to "9" rather than the next
             // number. An unlisted value leaves T_6_1_7 unchanged.
             switch (D["S31000_T_6_1_6"].S)
@@ -328,7 +328,7 @@ namespace Hand.Fendevio.Shohi31
                     break;
             }
             // '預金種類
-            D["S31000_T_6_1_8"].S = "";
+            if (D["S31000_T_6_1_8"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_8"].S = "";
             // This maps the deposit type to its code. "その他" maps to "9". An unlisted value leaves
             // T_6_1_9 unchanged.
             switch (D["S31000_T_6_1_8"].S)
@@ -359,16 +359,16 @@ namespace Hand.Fendevio.Shohi31
                     break;
             }
             // '口座番号
-            D["S31000_T_6_1_10"].S = "";
+            if (D["S31000_T_6_1_10"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_10"].S = "";
 
             // '預金口座名義人
-            D["S31000_T_6_1_11"].S = "";
+            if (D["S31000_T_6_1_11"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_11"].S = "";
 
             // '納税地
-            D["S31000_T_6_1_12"].S = "";
+            if (D["S31000_T_6_1_12"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_12"].S = "";
 
             // '預金口座名義人の納税地と異なる場合の
-            D["S31000_T_6_1_13"].S = "";
+            if (D["S31000_T_6_1_13"].A == Hand.Fendevio.Lambda.FieldAttribute.Normal) D["S31000_T_6_1_13"].S = "";
 
             // '国税電子申告・納税システム利用届出有無
             if (D["K01000_T_1_1_31"].C == 0)
