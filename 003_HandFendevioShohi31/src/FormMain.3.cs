@@ -618,8 +618,14 @@ namespace Hand.Fendevio.Shohi31
                 // Events are turned off while everything is recalculated, so cell-change handlers
                 // do not fire for each value, then turned back on before the redraw.
                 _dataManager.InvokeEvent = false;
-                CalculateMain.AllExecute(_dataManager, new EventArgs());
-                _dataManager.InvokeEvent = true;
+                try
+                {
+                    CalculateMain.AllExecute(_dataManager, new EventArgs());
+                }
+                finally
+                {
+                    _dataManager.InvokeEvent = true;
+                }
                 RedrawMDIChildren();
             }//if
 
