@@ -161,10 +161,10 @@ namespace Hand.Fendevio.Shohi31 {
 			}
 
 
-			// Rows 1 to 3, columns 1 to 6, are zeroed on every run, whatever attribute was set
-			// above. Every total and difference below that reads these cells therefore works from
-			// zero. Rows 4 and 5 (cells 4, 5, 9, 10, 14, 15 and so on) are not cleared and keep
-			// their values.
+			// Rows 1 to 3, columns 1 to 6, are zeroed on every run when the K01000 flag is 1, where
+			// they are not inputable. Otherwise they keep the entered values. Rows 4 and 5 (cells 4,
+			// 5, 9, 10, 14, 15 and so on) are not cleared and keep their values.
+			if (D["K01000_T_1_1_27"].C == 1) {
 			D["M03001_T_2_1_1"].C = 0; //非課税仕入れ、行1、1列目　企業
 			D["M03001_T_2_1_6"].C = 0; //非課税仕入れ、行1、2列目　企業
 			D["M03001_T_2_1_11"].C = 0; //非課税仕入れ、行1、3列目　企業
@@ -203,6 +203,7 @@ namespace Hand.Fendevio.Shohi31 {
 			D["M03001_T_2_2_18"].C = 0; //課税仕入れ、行3、4列目　企業
 			D["M03001_T_2_2_23"].C = 0; //課税仕入れ、行3、5列目　企業
 			D["M03001_T_2_2_28"].C = 0; //課税仕入れ、行3、6列目　企業
+			}
 
 			// Each total cell sums columns 1 to 6 of one row. When the flag is 0 the tax-inclusive
 			// sum is divided by 1 plus the row's rate and rounded down to whole yen. Row 1 uses
