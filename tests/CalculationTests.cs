@@ -58,6 +58,22 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void MonthlyPeriodEndingInMarchOfHeisei31GivesTheNextPeriodInHeisei31()
+        {
+            // 平31/3/31, monthly: the next period ends in April of 平成31, not in a 平成 year 1.
+            DataManager dm = Calculate(d =>
+            {
+                d["K01000_T_1_1_32"].S = "一月ごと";
+                d["K01000_T_1_1_61"].S = "平";
+                d["X_KAZEIKIKANTOyy"].C = 31;
+                d["X_KAZEIKIKANTOmm"].C = 3;
+                d["X_KAZEIKIKANTOdd"].C = 31;
+            });
+            Assert.Equal("平", dm["K01000_T_2_1_61"].S);
+            Assert.Equal(new[] { 31, 4, 30 }, new[] { "4", "5", "6" }.Select(n => dm["K01000_T_2_1_" + n].I));
+        }
+
+        [Fact]
         public void InterimReturnByPriorActualRunsKyoteiAndS03000()
         {
             DataManager dm = Calculate(d =>
@@ -107,6 +123,44 @@ namespace Shohi31.Tests
             Assert.Equal(1000000M, dm["M01000_T_2_1_6"].C);
             Assert.Equal(1000000M, dm["S01500_T_1_1_1"].C);
             Assert.Equal(63000M, dm["S01000_T_1_1_2"].C);
+        }
+
+        [Fact]
+        public void OldRateAmountsTypedOnTheWorksheetsAreKeptUnlessTheFlagLocksThem()
+        {
+            // With K01000_T_1_1_27 0 the old-rate cells take input; S02000/S33000 hold no ratio, so the totals are plain sums.
+            DataManager dm = Calculate(d =>
+            {
+                d["M02000_T_2_1_1"].C = 10300;
+                d["M03000_T_2_1_1"].C = 1030;
+                d["M03001_T_2_1_1"].C = 1030;
+            });
+            Assert.Equal(300M, dm["M02000_T_2_1_3"].C);
+            Assert.Equal(1030M, dm["M03000_T_2_1_11"].C);
+            Assert.Equal(1030M, dm["M03001_T_2_1_31"].C);
+
+            DataManager locked = Calculate(d =>
+            {
+                d["K01000_T_1_1_27"].C = 1;
+                d["M03000_T_2_1_1"].C = 1030;
+            });
+            Assert.Equal(0M, locked["M03000_T_2_1_11"].C);
+        }
+
+        [Fact]
+        public void RefundAccountTypedOnTheReturnsIsKeptAndCoded()
+        {
+            DataManager dm = Calculate(d =>
+            {
+                foreach (string form in new[] { "S01000", "S31000", "S33000" })
+                {
+                    d[form + "_T_6_1_2"].S = "みずほ";
+                    d[form + "_T_6_1_3"].S = "銀行";
+                }
+            });
+            Assert.Equal(new[] { "みずほ", "みずほ", "みずほ" }, new[] { "S01000", "S31000", "S33000" }.Select(f => dm[f + "_T_6_1_2"].S));
+            Assert.Equal(1, dm["S01000_T_6_1_4"].I);
+            Assert.Equal("1", dm["S33000_T_6_1_4"].S);
         }
 
         [Fact]

@@ -133,6 +133,28 @@ namespace Shohi31.Tests
         }
 
         [Fact]
+        public void HeirsNumberIsSavedWhenTheRepresentativeHasNoName()
+        {
+            var newKeys = new List<string>();
+            DataManager dm = NewData(newKeys);
+            dm["K01000_T_1_1_12"].S = "";
+            DataRow heir = dm.T.Tables["H060001"].NewRow();
+            heir["VIEWIDX"] = 1;
+            heir["C3"] = "山田花子";
+            heir["C37"] = CipherUtility.UuidCreate();
+            dm.T.Tables["H060001"].Rows.Add(heir);
+            newKeys.Add(heir["C37"].ToString());
+            using (MyNumberInputDialogShohi dialog = ShowDialog(dm, newKeys))
+            {
+                TypeNumber(dialog, "123456789018", "mynumberGrid2");
+                ClickSave(dialog, NewPassword);
+            }
+
+            DataRow saved = dm.CipherD.T.Tables["NUMBER1"].Select("mynumber_id = '" + heir["C37"] + "'").Single();
+            Assert.Equal("123456789018", saved["mynumber"]);
+        }
+
+        [Fact]
         public void NumberOfAnotherLengthOrAWrongCheckDigitIsFlaggedAndNotSaved()
         {
             var newKeys = new List<string>();
