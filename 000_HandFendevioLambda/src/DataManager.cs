@@ -110,11 +110,6 @@ namespace Hand.Fendevio.Lambda
             }
         }
 
-        public DataItem this[object field]
-        {
-            get { return this[Convert.ToString(field, CultureInfo.InvariantCulture)]; }
-        }
-
         /// <summary>The names of the fields that hold a value or an attribute.</summary>
         public IEnumerable<string> FieldNames
         {
