@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Shohi31.Tests
 {
-    /// <summary>Job J16: each form's calculation, run through CalculateMain on a data set holding chosen inputs.</summary>
+    /// <summary>Each form's calculation, run through CalculateMain on a data set holding chosen inputs.</summary>
     public class CalculationTests
     {
         private static DataManager Calculate(Action<DataManager> inputs)

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Shohi31.Tests
 {
-    /// <summary>Jobs J03 and J06–J13: data sets saved and opened, the data-set dialogs and the period conversions.</summary>
+    /// <summary>Data sets saved and opened, the data-set dialogs and the period conversions.</summary>
     public class DataSetTests
     {
         static DataSetTests()

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Shohi31.Tests
 {
-    /// <summary>Jobs J19–J22: the forms drawn through the program's print classes, the preview and the print dialogs.</summary>
+    /// <summary>The forms drawn through the program's print classes, the preview and the print dialogs.</summary>
     public class PrintTests
     {
         private const float Dpi = 100f;

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Shohi31.Tests
 {
-    /// <summary>The basic-information screen's grid (J15), as its designer code reads it from Table_K01000.resx.</summary>
+    /// <summary>The basic-information screen's grid, as its designer code reads it from Table_K01000.resx.</summary>
     public class ScreenResourceTests
     {
         [Fact]

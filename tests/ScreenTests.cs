@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Shohi31.Tests
 {
-    /// <summary>Jobs J14, J16 and J17 through the screens: a form's fields shown, entered and recalculated.</summary>
+    /// <summary>The screens: a form's fields shown, entered and recalculated.</summary>
     [Collection("Forms")]
     public class ScreenTests
     {
