@@ -15,7 +15,7 @@ namespace Hand.Fendevio.Shohi31
 
         public void Calculate(DataManager D, EventArgs eventArgs_)
         {
-            int num6;
+            int maxMonths;
             D["X_SHINKOKUKBNkubunCD"].C = D["K01000_T_1_1_14"].C + 1M;
             if (D["K01000_T_1_1_28"].C == 0M)
             {
@@ -237,8 +237,8 @@ namespace Hand.Fendevio.Shohi31
             {
                 D["K01000_T_2_1_1"].C = D["X_KAZEIKIKANTOyy"].C;
             }
-            decimal num = CalcEndDay(D["X_KAZEIKIKANTOyy"].C, D["X_KAZEIKIKANTOmm"].C, D["K01000_T_1_1_61"].S);
-            if (D["X_KAZEIKIKANTOdd"].C == num)
+            decimal endDay = CalcEndDay(D["X_KAZEIKIKANTOyy"].C, D["X_KAZEIKIKANTOmm"].C, D["K01000_T_1_1_61"].S);
+            if (D["X_KAZEIKIKANTOdd"].C == endDay)
             {
                 // When the period ends on the month's last day, the next period starts on day 1 of
                 // the following month, and December rolls over to January. Otherwise it starts on
@@ -320,11 +320,11 @@ namespace Hand.Fendevio.Shohi31
                 // gives 13, which wraps to 1.
                 D["K01000_T_2_1_5"].C = (D["K01000_T_2_1_3"].C > 1M) ? ((((D["K01000_T_2_1_2"].C + 3M) > 12M) ? ((D["K01000_T_2_1_2"].C + 3M) - 12M) : (D["K01000_T_2_1_2"].C + 3M))) : (((D["K01000_T_2_1_2"].C + 2M) > 12M) ? ((D["K01000_T_2_1_2"].C + 2M) - 12M) : (D["K01000_T_2_1_2"].C + 2M));
             }
-            num = CalcEndDay(D["K01000_T_2_1_4"].C, D["K01000_T_2_1_5"].C, D["K01000_T_2_1_61"].S);
+            endDay = CalcEndDay(D["K01000_T_2_1_4"].C, D["K01000_T_2_1_5"].C, D["K01000_T_2_1_61"].S);
             // The next period's end day is the last day of the month when the start is day 1.
             // Otherwise it is the day before the start day, capped at the month's length, so a
             // start on day 31 gives at most 30 in a 30-day month.
-            D["K01000_T_2_1_6"].C = (D["K01000_T_2_1_3"].C == 1M) ? num : (((D["K01000_T_2_1_3"].C - 1M) > num) ? num : (D["K01000_T_2_1_3"].C - 1M));
+            D["K01000_T_2_1_6"].C = (D["K01000_T_2_1_3"].C == 1M) ? endDay : (((D["K01000_T_2_1_3"].C - 1M) > endDay) ? endDay : (D["K01000_T_2_1_3"].C - 1M));
             // Sales above 50,000,000 force flag 26 to "0" and reopen field 39, which was locked
             // earlier whenever flag 26 was 1.
             if (D["K01000_T_1_1_25"].C > 50000000M)
@@ -344,44 +344,44 @@ namespace Hand.Fendevio.Shohi31
                 D["K01000_T_1_1_41"].S = "個    人    番    号";
             }
             D["X_HOJINKOJINKUBUN"].C = D["K01000_T_1_1_28"].C;
-            decimal num2 = 0M;
+            decimal months = 0M;
             ShinkokuKubunCD shinkokuKubun = UtilityShohi.GetShinkokuKubun(D);
             // Atsukai and TyuukanAtsukai measure the taxable period; all other kinds measure the
             // interim period.
-            string str = ((shinkokuKubun == ShinkokuKubunCD.Atsukai) || (shinkokuKubun == ShinkokuKubunCD.TyuukanAtsukai)) ? "X_KAZEIKIKAN" : "X_TYUKANKIKAN";
+            string period = ((shinkokuKubun == ShinkokuKubunCD.Atsukai) || (shinkokuKubun == ShinkokuKubunCD.TyuukanAtsukai)) ? "X_KAZEIKIKAN" : "X_TYUKANKIKAN";
             switch (shinkokuKubun)
             {
                 case ShinkokuKubunCD.Atsukai:
                 case ShinkokuKubunCD.TyuukanAtsukai:
                     {
-                        num6 = 12;
+                        maxMonths = 12;
                         break;
                     }
                 default:
                     {
-                        num6 = 6;
+                        maxMonths = 6;
                         break;
                     }
             }
-            decimal num3 = D[str + "FROMyy"].C;
-            decimal num4 = D[str + "TOyy"].C;
+            decimal fromYear = D[period + "FROMyy"].C;
+            decimal toYear = D[period + "TOyy"].C;
             // When the two era marks differ, 30 is added to the TO year so it is counted on the
             // FROM era's scale; year 1 of the new era is then treated as year 31 of the old.
-            if (D[str + "FROMera"].S != D[str + "TOera"].S)
+            if (D[period + "FROMera"].S != D[period + "TOera"].S)
             {
-                num4 += 30M;
+                toYear += 30M;
             }
             // Whole months between FROM and TO, counting the TO month only when its day reaches
             // the FROM day. Example: FROM year 1 month 4 day 1 and TO year 1 month 9 day 30 gives
             // 0*12 + 5 = 5, plus 1 = 6.
-            num2 = ((num4 - num3) * 12M) + (D[str + "TOmm"].C - D[str + "FROMmm"].C);
-            num2 = Utility.NegativeToZero(num2 + ((D[str + "TOdd"].C >= D[str + "FROMdd"].C) ? 1 : 0));
+            months = ((toYear - fromYear) * 12M) + (D[period + "TOmm"].C - D[period + "FROMmm"].C);
+            months = Utility.NegativeToZero(months + ((D[period + "TOdd"].C >= D[period + "FROMdd"].C) ? 1 : 0));
             // The count is capped at 12 for the Atsukai kinds and at 6 for every other filing
             // kind.
-            num2 = (num2 > num6) ? num6 : num2;
+            months = (months > maxMonths) ? maxMonths : months;
             // A TO day of 0 means no end date was entered, so the month count is forced to 0
             // instead of the clamped value.
-            D["K01000_T_1_1_35"].C = (D[str + "TOdd"].C == 0M) ? 0M : num2;
+            D["K01000_T_1_1_35"].C = (D[period + "TOdd"].C == 0M) ? 0M : months;
         }
 
         /// <summary>
