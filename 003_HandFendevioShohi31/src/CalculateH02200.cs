@@ -340,14 +340,14 @@ namespace Hand.Fendevio.Shohi31
         /// </summary>
         private decimal MathAlpha(DataManager D_)
         {
-            decimal num = (D_["H02200_T_1_3_1"].C + D_["H02200_T_1_3_2"].C);
+            decimal annualAmount = (D_["H02200_T_1_3_1"].C + D_["H02200_T_1_3_2"].C);
             if (D_["K01000_T_1_1_35"].C != new decimal(12))
             {
                 // The per-period amount is rounded down before it is multiplied by 12.0 (120 with
                 // scale 1). The result is therefore always a whole multiple of 12.
-                num = Utility.RoundDown(Utility.CalcDivision(num, D_["K01000_T_1_1_35"].C), 0) * new decimal(120, 0, 0, false, 1);
+                annualAmount = Utility.RoundDown(Utility.CalcDivision(annualAmount, D_["K01000_T_1_1_35"].C), 0) * new decimal(120, 0, 0, false, 1);
             }
-            return num;
+            return annualAmount;
         }
     }
 }

@@ -486,7 +486,7 @@ namespace Hand.Fendevio.Shohi31
                     // gives 11; over 1,000,000 when tripled gives 3; over 240,000 when multiplied
                     // by 6 gives 1; otherwise 0. Example: 500,000 times 3 is 1,500,000, so the
                     // class is 3.
-                    D["K01000_T_3_1_11"].C = (num > 4000000M) ? 11M : ((decimal)(((num * 3M) > 1000000M) ? 3M : (((num * 6M) > 240000M) ? 1M : 0M)));
+                    D["K01000_T_3_1_11"].C = (num > 4000000M) ? 11M : (((num * 3M) > 1000000M) ? 3M : (((num * 6M) > 240000M) ? 1M : 0M));
                 }
             }
             // Maps the class to a count: 11 gives 1, 3 gives 3, 1 gives 6, and any other value
