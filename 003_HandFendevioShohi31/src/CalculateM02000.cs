@@ -186,16 +186,16 @@ namespace Hand.Fendevio.Shohi31 {
             // Tax inside a 3% inclusive amount, truncated to whole yen: 10300 * 3 / 103 = 300. The
             // total row is worked out from the summed amount, not by adding the three truncated
             // rows, so it can differ from their sum by a yen.
-            D["M02000_T_2_1_3"].C = Utility.RoundDown(D["M02000_T_2_1_1"].C * Convert.ToDecimal(3) / 103M, 0);
-            D["M02000_T_2_2_3"].C = Utility.RoundDown(D["M02000_T_2_2_1"].C * Convert.ToDecimal(3) / 103M, 0);
-            D["M02000_T_2_3_3"].C = Utility.RoundDown(D["M02000_T_2_3_1"].C * Convert.ToDecimal(3) / 103M, 0);
-            D["M02000_T_2_4_3"].C = Utility.RoundDown(D["M02000_T_2_4_1"].C * Convert.ToDecimal(3) / 103M, 0);
+            D["M02000_T_2_1_3"].C = Utility.RoundDown(D["M02000_T_2_1_1"].C * 3M / 103M, 0);
+            D["M02000_T_2_2_3"].C = Utility.RoundDown(D["M02000_T_2_2_1"].C * 3M / 103M, 0);
+            D["M02000_T_2_3_3"].C = Utility.RoundDown(D["M02000_T_2_3_1"].C * 3M / 103M, 0);
+            D["M02000_T_2_4_3"].C = Utility.RoundDown(D["M02000_T_2_4_1"].C * 3M / 103M, 0);
 
             // Tax inside a 4% rate out of a 105 inclusive base, truncated: 10500 * 4 / 105 = 400.
-            D["M02000_T_2_1_4"].C = Utility.RoundDown(D["M02000_T_2_1_2"].C * Convert.ToDecimal(4) / 105M, 0);
-            D["M02000_T_2_2_4"].C = Utility.RoundDown(D["M02000_T_2_2_2"].C * Convert.ToDecimal(4) / 105M, 0);
-            D["M02000_T_2_3_4"].C = Utility.RoundDown(D["M02000_T_2_3_2"].C * Convert.ToDecimal(4) / 105M, 0);
-            D["M02000_T_2_4_4"].C = Utility.RoundDown(D["M02000_T_2_4_2"].C * Convert.ToDecimal(4) / 105M, 0);
+            D["M02000_T_2_1_4"].C = Utility.RoundDown(D["M02000_T_2_1_2"].C * 4M / 105M, 0);
+            D["M02000_T_2_2_4"].C = Utility.RoundDown(D["M02000_T_2_2_2"].C * 4M / 105M, 0);
+            D["M02000_T_2_3_4"].C = Utility.RoundDown(D["M02000_T_2_3_2"].C * 4M / 105M, 0);
+            D["M02000_T_2_4_4"].C = Utility.RoundDown(D["M02000_T_2_4_2"].C * 4M / 105M, 0);
 
             // Tax at 6.3% out of a 108 inclusive base, truncated: 10800 * 6.3 / 108 = 630. The
             // 2_4_9 total must already be summed before this block runs.
