@@ -472,6 +472,11 @@ namespace Shohi31.Tests
                 DataRow heir = heirs.NewRow();
                 heir["C3"] = "山田花子";
                 heirs.Rows.Add(heir);
+                // An heir whose era year is empty (null) cannot be filled in and is not sent half-filled.
+                DataRow unfilled = heirs.NewRow();
+                unfilled["C3"] = "山田次郎";
+                unfilled["C8"] = DBNull.Value;
+                heirs.Rows.Add(unfilled);
                 bool typed = false;
                 Answer(Destination("radioCloud"), form =>
                 {

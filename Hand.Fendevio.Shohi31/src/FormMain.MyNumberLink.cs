@@ -188,7 +188,9 @@ namespace Hand.Fendevio.Shohi31
                             }
                             catch
                             {
-
+                                // A row that could not be filled, for example when an era column is
+                                // not an integer, is not added.
+                                skip = true;
                             }
                             finally
                             {
@@ -278,6 +280,7 @@ namespace Hand.Fendevio.Shohi31
                     }
                     foreach (DataRow rl in _dataManager.T.Tables["H060001"].Select(""))
                     {
+                        bool skip = false;
                         if (rl["C3"].ToString() != "")
                         {
                             r = dtMyNumber.NewRow();
@@ -318,13 +321,18 @@ namespace Hand.Fendevio.Shohi31
                             }
                             catch
                             {
-
+                                // A row that could not be filled, for example when an era column is
+                                // not an integer, is not added.
+                                skip = true;
                             }
                             finally
                             {
                                 r.EndEdit();
                             }
-                            dtMyNumber.Rows.Add(r);
+                            if (!skip)
+                            {
+                                dtMyNumber.Rows.Add(r);
+                            }
                         }
                     }
                 }
